@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Counts purchases of the one action type given at construction, one step per event.
+/// </summary>
+public class BuyXOfSomething : SingleAchievement
+{
+    MissionActionType type;
+
+    public BuyXOfSomething(BasicAchievement a, MissionActionType type)
+        : base(a)
+    {
+        this.type = type;
+    }
+
+    public override void CheckAchievement(MissionActionType actionType, int additionalData = 0, string additionalString = null)
+    {
+        if (actionType == type)
+        {
+            achievement.Increment();
+        }
+    }
+}

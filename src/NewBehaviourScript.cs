@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Each click toggles isMove; isdd stays false until the first click, so nothing moves before it.
+/// </summary>
+public class NewBehaviourScript : MonoBehaviour {
+
+    private bool isdd;
+    private bool isMove = true;
+
+    // Use this for initialization
+    void Start () {
+
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        if (Input.GetKeyDown(KeyCode.Mouse0))
+        {
+            isMove = !isMove;
+            isdd = true;
+        }
+
+        if (isMove && isdd)
+        {
+
+			transform.Translate(new Vector3(1 * Time.deltaTime, 0)); 
+        }
+        else if(!isMove && isdd)
+        {
+			transform.Translate(new Vector3(1 * Time.deltaTime, 0)); 
+        }
+    }
+}
