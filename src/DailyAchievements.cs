@@ -101,7 +101,7 @@ public class DailyAchievements : MonoBehaviour
 			mainMenuParent.SetActive (true);
 			totalCoinsParent.SetActive (true);
 			SoundController.Static.playSoundFromName("Click");
-			MainMenuScreens.currentScreen = MainMenuScreens.MenuScreens.mainmenu;
+			MainMenuScreens.currentScreen = MainMenuScreens.MenuScreens.mainMenu;
 			break;
 		}
 	}

@@ -292,7 +292,7 @@ public class GameController : MonoBehaviour
         GameObject clone;
         // Every group lands 120 units ahead of where the player is when that invoke fires.
         Vector3 position = new Vector3(0.08f, 21f, PlayerController.thisPosition.z + 30 * newCoins_Fly);
-        clone = Instantiate(coins_FlyMode[(UnityEngine.Random.Range(0, coins_FlyMode.Length - 1))], position, Quaternion.identity) as GameObject;
+        clone = Instantiate(coins_FlyMode[(UnityEngine.Random.Range(0, coins_FlyMode.Length))], position, Quaternion.identity) as GameObject;
         flycoins.Add(clone);
     }
 

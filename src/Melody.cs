@@ -86,7 +86,24 @@ public class Melody : MonoBehaviour {
 		    Invoke ("EndMelody", sounds[soundsCounter].Time);
     }
 
+    /// <summary>
+    /// Ends a playing melody: keys cleared, the score shown and saved if it beats the best.
+    /// </summary>
     void EndMelody() {
+        if (!melodyBeingPlayed)
+            return;
+
+        melodyBeingPlayed = false;
+        canCountTime = false;
+        CancelInvoke();
+        ClearPiano();
+
+        if (messages != null)
+            messages.ShowScore();
+
+        string key = AllMelodies.Melodies[melodyID].Name;
+        if (GetScore() > PlayerPrefs.GetInt(key, 0))
+            PlayerPrefs.SetInt(key, GetScore());
     }
 
     void ClearPiano() {
@@ -105,7 +122,7 @@ public class Melody : MonoBehaviour {
         {
 
             // A press counts only if it matches the lit key. Time then accrues in Update until
-            // KeyUp or the next note.
+            // KeyUp, the next note or the end.
             if (key == sounds[soundsCounter].Key)
             {
                 pianoKeys[sounds[soundsCounter].Key - 1].color = greenPressedKeyColor;

@@ -125,6 +125,8 @@ public class ObstacleGenerator : MonoBehaviour
         {
             currentTemplate = RoadTemplates.hardTemplates[Random.Range(0, 30)];
         }
+        // A copy, so the +200 marks of this use don't stay in the shared template.
+        currentTemplate = (int[,])currentTemplate.Clone();
         // Templates have three lanes per row and are consumed from the last row down; a 12-row
         // template has 36 cells and starts at index 11.
         currentIndex = currentTemplate.Length / 3 - 1;

@@ -1,0 +1,8 @@
+// Stand-in for the ads SDK (GoogleMobileAds.Api): where on the screen a banner sits.
+namespace GoogleMobileAds.Api
+{
+    public enum AdPosition
+    {
+        Bottom
+    }
+}
