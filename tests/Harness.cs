@@ -1,7 +1,11 @@
 // What every test shares: a fresh start of the program in a scene, typed commands, and reads of
 // the objects on screen. The engine stand-in is one static world, so tests run one at a time.
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,12 +16,35 @@ public abstract class Harness
 {
     protected readonly StringWriter Output = new StringWriter();
 
+    static Dictionary<FieldInfo, object> firstStatics;
+
     /// <summary>Starts the program in the scene, with the statics a new process would have.</summary>
     protected void Start(string scene)
     {
-        AllMissions.wasLoaded = false;
-        DisplayBanner.firstLaunch = true;
+        FreshStatics();
         Scenes.Start(scene);
+    }
+
+    /// <summary>Puts the game's plain static fields (flags, counts, references that start null)
+    /// back to their values after type initialisation, as in a new process.</summary>
+    protected static void FreshStatics()
+    {
+        if (firstStatics == null)
+        {
+            firstStatics = new Dictionary<FieldInfo, object>();
+            // The melodies are built once per process and keep their notes; they stay.
+            foreach (Type t in typeof(AllMissions).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters && t != typeof(AllMelodies)))
+            {
+                RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    object v = f.GetValue(null);
+                    if (!f.IsInitOnly && !f.IsLiteral && (v == null || v is string || v.GetType().IsValueType))
+                        firstStatics[f] = v;
+                }
+            }
+        }
+        foreach (var pair in firstStatics) pair.Key.SetValue(null, pair.Value);
     }
 
     protected void Do(params string[] commands)
