@@ -241,8 +241,9 @@ public class ObstacleGenerator : MonoBehaviour
         DrawCoordinatesAndSetSpawnY();
         char[] lettersToCollectArray = DailyChallenge.lettersToCollect.ToArray();
         char[] lettersCollectedArray = DailyChallenge.lettersCollected.ToArray();
-        // When every letter is collected, no letter spawns and the handler stays subscribed,
-        // though the drawn cell is still marked.
+        // One-shot like the other items, also once every letter is collected: then no letter
+        // spawns, though the drawn cell is still marked.
+        generateAllItems -= GenerateLetter;
         if (lettersToCollectArray.Length != lettersCollectedArray.Length)
         {
             char c = lettersToCollectArray[lettersCollectedArray.Length];
@@ -251,7 +252,6 @@ public class ObstacleGenerator : MonoBehaviour
             int number = c - 97;
             item = Instantiate(lettersSet[number],
                 new Vector3(GameController.Static.lanePositions[itemY], spawnY+0.5f, obstaclesDistance + (currentIndex - itemX) * rowWidth + rowWidth / 2), Quaternion.identity) as GameObject;
-            generateAllItems -= GenerateLetter;
         }
     }
 

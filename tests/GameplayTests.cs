@@ -1,0 +1,346 @@
+using System;
+using System.Linq;
+using Soomla.Store;
+using UnityEngine;
+using Xunit;
+
+public class GameplayTests : Harness
+{
+    // ---- 2. Items in a run ----
+
+    [Fact]
+    public void ACollectedItemRaisesItsBalanceAndTellsTheMission()
+    {
+        Start("gameplay");
+        Level(30); // "pick up a huge swig"
+        Do("wait 10");
+        Assert.Contains(Engine.SceneObjects, g => g.name == "HugeSwigItem(Clone)" && g.transform.position.z > PlayerController.thisPosition.z);
+        Do("call HugeSwigItem(Clone) onPlayerCollision");
+        Assert.Equal(1, Balance("huge_swig"));
+        Assert.False(Task("pick_up_1_huge_swig").IsLocked);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ItemsArePlacedByTheirFrequenciesInTheRowsLaidAhead()
+    {
+        Start("gameplay");
+        Do("wait 10");
+        // Eleven lay calls (0.1 s, then every second), one item kind each at most: a start-up on
+        // the 7th, unlocking items on the 5th and 10th, letters on the 3rd, 6th and 9th, power-ups
+        // on the 2nd, 4th and 8th.
+        Assert.Single(Laid("HeadStartItem", "MultiplierItem"));
+        Assert.Equal(2, Laid("HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem").Length);
+        Assert.Equal(3, Laid("Letter_").Length);
+        Assert.Equal(3, Laid("MagnetPowerUp", "ShieldPowerUp", "BatteryPowerUp").Length);
+        // Each in a lane, in the middle of a row after the first batch (which ends at z 200).
+        Assert.All(Laid("HeadStartItem", "MultiplierItem", "HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem", "Letter_", "MagnetPowerUp", "ShieldPowerUp", "BatteryPowerUp"), g =>
+        {
+            Vector3 p = g.transform.position;
+            Assert.Contains(p.x, new[] { -2f, 0f, 2f });
+            Assert.True(p.z > 200 && (p.z - 87.5f) % 15 == 0, g.name + " at " + p.z);
+        });
+        NoErrors();
+    }
+
+    [Fact]
+    public void EnoughUnlockingItemsUnlockTheirCharacter()
+    {
+        Start("gameplay");
+        Level(7); // "unlock 3 new characters"
+        StoreInventory.GiveItem("huge_swig", 28); // collected in earlier runs; 30 unlock Sloopy
+        Do("wait 10", "call HugeSwigItem(Clone) onPlayerCollision");
+        Assert.Equal(0, PlayerPrefs.GetInt("isPlayer1Purchased", 0));
+        Assert.Equal(0, Unlocks());
+
+        Do("call HugeSwigItem(Clone) onPlayerCollision");
+        Assert.Equal(30, Balance("huge_swig"));
+        Assert.Equal(1, PlayerPrefs.GetInt("isPlayer1Purchased", 0));
+        Assert.Equal(1f, Task("unlock_3_new_characters").Progress.x);
+        Assert.Equal(1, Unlocks());
+        NoErrors();
+    }
+
+    static int Unlocks()
+    {
+        return GoogleAnalyticsV4.LoggedEvents.Count(e => e == "Main menu/Animal purchased/Purchased with items/0");
+    }
+
+    // ---- 3. Shurikens and breakables ----
+
+    [Fact]
+    public void SloopysShurikenIsThrownAheadCountsAndPutsOutEveryFire()
+    {
+        Start("menu");
+        PlayerPrefs.SetInt("isPlayer1Purchased", 1); // unlocked by her items
+        ToGameplay("Next");
+        Level(7); // "throw 50 shurikens"
+        for (int i = 0; i < 60 && Fires() == 0; i++) Do("wait 1");
+        Assert.True(Fires() > 0);
+        Do("call GameController GenerateWeapon");
+        GameObject shuriken = Find("Shuriken(Clone)");
+        Assert.InRange(shuriken.transform.position.z - PlayerController.thisPosition.z, 0f, 1.5f);
+        Assert.Equal(1f, Task("throw_50_shurrikens").Progress.x);
+        Assert.Equal(0, Fires());
+        NoErrors();
+    }
+
+    [Fact]
+    public void OnlyWhatAShurikenBreaksCountsAndMayHoldACoin()
+    {
+        Start("gameplay");
+        Level(10); // "destroy 10 obstacles"
+        Do("wait 15.5");
+        int fires = Fires();
+        Assert.True(fires > 0);
+        Do("call GameController GenerateWeapon");
+        Assert.Equal(fires, Fires()); // not a fire-destroying character
+
+        GameController.coinInBarrelProbability = 101; // a coin every time
+        PlayerController.isBarrelBroken = true;
+        Do("call GameController GenerateBrokenBarrel");
+        Assert.InRange(Find("BrokenBarrel(Clone)").transform.position.z - PlayerController.thisPosition.z, 0f, 2f);
+        Assert.False(PlayerController.isBarrelBroken);
+        Assert.Null(Find("Coin(Clone)"));
+        Assert.Equal(0f, Task("destroy_10_obstacles").Progress.x);
+
+        ShurikenController.brokenBarrrel = new Vector3(2f, 0f, 400f);
+        Do("call GameController GenerateBrokenBarrel");
+        Assert.Contains(Engine.SceneObjects, g => g.name == "BrokenBarrel(Clone)" && g.transform.position.Equals(new Vector3(2f, 0f, 400f)));
+        Assert.Equal(new Vector3(2f, 1.2f, 400f), Find("Coin(Clone)").transform.position);
+        Assert.Equal(1f, Task("destroy_10_obstacles").Progress.x);
+
+        // Debris goes after a second; a power-up it released stays.
+        for (int i = 0; i < 12; i++) Do("call GameController GenerateBrokenPots");
+        Do("wait 1.5");
+        Assert.Empty(Laid("BrokenBarrel", "BrokenPot"));
+        int released = Engine.SceneObjects.Count(g => g.name.StartsWith("Broken") && g.name.Contains("PowerUp"));
+        Assert.True(released > 0);
+        Assert.Equal(released, PlayerPrefs.GetInt("brokenCount", 0));
+        NoErrors();
+    }
+
+    static int Fires()
+    {
+        return Engine.SceneObjects.Count(g => g.tag == "Fire");
+    }
+
+    // ---- 4. Starting bonuses ----
+
+    [Fact]
+    public void StartingBonusesSpendOneAndGiveTheirBonus()
+    {
+        Start("menu");
+        PlayerPrefs.SetInt("MultiplierCount_Ingame", 3); // two finished mission levels
+        StoreInventory.GiveItem("head_start", 2);
+        StoreInventory.GiveItem("multiplier", 1);
+        ToGameplay();
+        Assert.Equal("2", TextOf("HeadStartCount"));
+        Assert.Equal("1", TextOf("MultiplierStartCount"));
+        Assert.Equal("FadeIn", Get<Animator>("StartingBonuses").lastTrigger);
+
+        Do("click HeadStartButton", "click MultiplierButton");
+        Assert.Equal(1, Balance("head_start"));
+        Assert.Equal(0, Balance("multiplier"));
+        Assert.Null(Find("HeadStartButton"));
+        Assert.Null(Find("MultiplierButton"));
+        Assert.Equal(10, Ace_IngameUiControl.Static.multiplierValue);
+        Assert.Equal(21f, PlayerController.thisPosition.y);
+
+        Do("wait 5");
+        Assert.Contains(Engine.SceneObjects, g => g.name.StartsWith("FlyCoins") && g.transform.position.y == 21f && g.transform.position.z > PlayerController.thisPosition.z);
+        Assert.Equal(0, int.Parse(TextOf("Score")) % 10);
+        Assert.Equal("FadeOut", Get<Animator>("StartingBonuses").lastTrigger);
+        Assert.Equal("ShowInGamePowerUpsPanel", Get<Animator>("InGamePowerUps").lastTrigger);
+        NoErrors();
+    }
+
+    [Fact]
+    public void StartingBonusesWithNoneLeftDoNothing()
+    {
+        Start("gameplay");
+        Do("click HeadStartButton", "click MultiplierButton");
+        Assert.NotNull(Find("HeadStartButton"));
+        Assert.NotNull(Find("MultiplierButton"));
+        Assert.False(Get<PlayerController>("Player").isFlyModeIndicator);
+        Assert.Equal(1, Ace_IngameUiControl.Static.multiplierValue);
+        NoErrors();
+    }
+
+    [Fact]
+    public void AHeadStartHoldsObstaclesWhileFlyingAndLaysThemAfter()
+    {
+        Start("gameplay");
+        StoreInventory.GiveItem("head_start", 1);
+        Do("wait 4", "click HeadStartButton");
+        PlayerController player = Get<PlayerController>("Player");
+        float before = Laid("Obstacle").Max(g => g.transform.position.z);
+        Do("wait 26");
+        Assert.True(player.isFlyModeIndicator);
+        Assert.DoesNotContain(Laid("Obstacle"), g => g.transform.position.z > before);
+
+        for (int i = 0; i < 100 && player.isFlyModeIndicator; i++) Do("wait 0.05");
+        float landed = PlayerController.thisPosition.z;
+        Do("wait 2");
+        Assert.Equal(0f, PlayerController.thisPosition.y);
+        GameObject[] after = Laid("Obstacle").Where(g => g.transform.position.z > before).ToArray();
+        Assert.NotEmpty(after);
+        Assert.All(after, g => Assert.True(g.transform.position.z >= landed + 158f));
+        NoErrors();
+    }
+
+    [Fact]
+    public void DailyBonusesComeOncePerNewDayToOwnersOfTheDailyItems()
+    {
+        Start("menu");
+        PlayerPrefs.SetString("lastDatePlayed", DateTime.Now.AddDays(-1).ToBinary().ToString());
+        StoreInventory.GiveItem("multiplier_daily_item", 1);
+        ToGameplay();
+        Assert.Equal(1, Balance("multiplier"));
+        Assert.Equal(0, Balance("head_start"));
+        Assert.Equal("1", TextOf("MultiplierStartCount"));
+
+        // Back to the menu and into another run the same day, now owning the daily head start too.
+        StoreInventory.GiveItem("headstart_daily_item", 1);
+        Application.LoadLevelAsync(1);
+        Do("wait 0.1");
+        ToGameplay();
+        Assert.Equal(1, Balance("multiplier"));
+        Assert.Equal(0, Balance("head_start"));
+        NoErrors();
+    }
+
+    // ---- 5. In-game power-ups ----
+
+    [Fact]
+    public void ThePowerUpsTheCharacterBroughtAreLaunchedAndNamedOneAtATime()
+    {
+        Start("menu");
+        ToGameplay(); // the ninja: a magnet and a shield
+        Assert.Equal("1", TextOf("ShieldCount"));
+        Assert.Equal("1", TextOf("MagnetCount"));
+        Assert.Equal("0", TextOf("ForceFieldCount"));
+        Assert.Null(Find("ShieldNotActive"));
+        Assert.NotNull(Find("ForceFieldNotActive"));
+        int coins = Balance("currency_coin");
+
+        Do("click LaunchShield", "click LaunchMagnet");
+        Assert.Equal("Shield", TextOf("PowerUpName"));
+        Do("wait 1");
+        Assert.Equal("0", TextOf("ShieldCount"));
+        Assert.Equal("0", TextOf("MagnetCount"));
+        Assert.NotNull(Find("ShieldNotActive"));
+        Assert.Equal("Shield", TextOf("PowerUpName"));
+        Assert.False(Task("daily_use_shield").IsLocked);
+        Assert.Equal(coins + 100, Balance("currency_coin"));
+        Do("wait 1.5");
+        Assert.Equal("Magnet", TextOf("PowerUpName"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void ALaunchIsRefusedWhileTheSameOneIsOn()
+    {
+        Start("menu");
+        PlayerPrefs.SetInt("isPlayer4Purchased", 1); // Chicky, unlocked by her items
+        ToGameplay("Previous");
+        Assert.Equal("2", TextOf("ForceFieldCount"));
+        Do("click LaunchForceField", "click LaunchForceField", "wait 1");
+        Assert.Equal("1", TextOf("ForceFieldCount"));
+        Assert.Equal("Force field", TextOf("PowerUpName"));
+        Assert.Single(Get<Animator>("PowerUpName").triggers);
+        Assert.False(Task("daily_use_force_field").IsLocked);
+
+        Do("wait 10", "click LaunchForceField", "wait 1"); // the first has run out
+        Assert.Equal("0", TextOf("ForceFieldCount"));
+        NoErrors();
+    }
+
+    // ---- 16. Moving parts ----
+
+    [Fact]
+    public void PartsMoveAsThePlayerNears()
+    {
+        Start("gameplay");
+        Do("wait 1");
+        Vector3 camera = Find("CameraTarget").transform.localPosition;
+        Assert.InRange(camera.magnitude, 1.9f, 2.3f); // 2 units a second towards its place
+        Do("wait 13");
+        Assert.Equal(new Vector3(0f, 3f, -6f), Find("CameraTarget").transform.localPosition);
+        // The fires of an obstacle at z 335 light when the player is 20 units from it.
+        Assert.Null(Find("Fire1"));
+        Do("wait 1");
+        Assert.NotNull(Find("Fire1"));
+
+        Do("call GameController GenerateWeapon");
+        Quaternion spin = Find("Shuriken(Clone)").transform.rotation;
+        Do("wait 0.1");
+        Assert.NotEqual(spin, Find("Shuriken(Clone)").transform.rotation);
+
+        Do("call FX Explode", "call FX Burn");
+        Assert.Contains(Engine.SceneObjects, g => g.name.StartsWith("Explosion") && g.GetComponent<ParticleSystem>().isPlaying);
+        Assert.Contains(Engine.SceneObjects, g => g.name.StartsWith("Burning"));
+        Do("wait 1.1");
+        Assert.DoesNotContain(Engine.SceneObjects, g => g.name.StartsWith("Burning"));
+
+        Do("wait 8"); // a cart at z 635
+        float wheels = Find("Wheels").transform.localRotation.eulerAngles.z;
+        Do("wait 0.1");
+        Assert.Equal((wheels + 50f) % 360f, Find("Wheels").transform.localRotation.eulerAngles.z, 1);
+        NoErrors();
+    }
+
+    [Fact]
+    public void VehiclesDriveAtThePlayerOnlyWhenNearAndWhileHeLives()
+    {
+        Start("gameplay");
+        GameObject vehicle = Get<ObstacleGenerator>("ObstacleGenerator").obstaclesSet[4];
+        GameObject near = UnityEngine.Object.Instantiate(vehicle, new Vector3(0f, 0f, 60f), Quaternion.identity);
+        GameObject far = UnityEngine.Object.Instantiate(vehicle, new Vector3(2f, 0f, 200f), Quaternion.identity);
+        Do("wait 1");
+        Assert.Equal(50f, near.transform.position.z, 1);
+        Assert.Equal(200f, far.transform.position.z);
+        Do("call BossSystem KillPlayer", "wait 1");
+        Assert.Equal(50f, near.transform.position.z, 1);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheCharacterOnTheMenuTurnsWithTheMouse()
+    {
+        Start("menu");
+        Do("click Play", "mouse 180 0");
+        Assert.Equal(270f, Find("Ninja").transform.localRotation.eulerAngles.y, 1);
+        Do("mouse 0 0");
+        Assert.Equal(180f, Find("Ninja").transform.localRotation.eulerAngles.y, 1);
+        NoErrors();
+    }
+
+    // ---- helpers ----
+
+    /// <summary>From the menu: Play, the given selection buttons, Select, into the gameplay scene.</summary>
+    void ToGameplay(params string[] buttons)
+    {
+        Do("click Play");
+        foreach (string b in buttons) Do("click " + b);
+        Do("click Select", "wait 0.5");
+        Assert.Equal("gameplay", Engine.CurrentScene);
+    }
+
+    /// <summary>Makes the given mission level (1 to 40) the current one, as finished levels would.</summary>
+    static void Level(int level)
+    {
+        AllMissions.Static.lastRewardedMission = level - 2;
+        AllMissions.Static.SetCurrentMission();
+    }
+
+    static BasicAchievement Task(string id)
+    {
+        return AchievementManager.GetAchievement(id);
+    }
+
+    static GameObject[] Laid(params string[] prefixes)
+    {
+        return Engine.SceneObjects.Where(g => g.name.EndsWith("(Clone)") && prefixes.Any(p => g.name.StartsWith(p))).ToArray();
+    }
+}
