@@ -39,13 +39,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying;
-        public int timesPlayed;
 
-        public void Play()
-        {
-            isPlaying = true;
-            timesPlayed++;
-        }
+        public void Play() { isPlaying = true; }
     }
 
     public class Collider : Component { }

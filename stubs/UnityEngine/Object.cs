@@ -6,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -213,8 +212,6 @@ namespace UnityEngine
         }
 
         public Transform parent { get { return parentTransform; } set { SetParent(value); } }
-
-        public int childCount { get { return children.Count; } }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 

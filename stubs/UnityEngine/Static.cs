@@ -95,7 +95,6 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width = 720;
-        public static int height = 1280;
     }
 
     public static class Application
