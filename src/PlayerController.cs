@@ -109,41 +109,38 @@ public class PlayerController : MonoBehaviour {
 		Soomla.Store.StoreInventory.GiveItem ("currency_coin", reward);
 	}
 
-	public bool LaunchMultiplier () {
-		if (isMultiplierOn || isPlayerDead) {
+	// Turns a power-up on for its time, longer by its bonus, unless it is on already or the
+	// player is dead; stopMethod turns it off.
+	bool Launch (ref bool isOn, string stopMethod, float time, float bonus) {
+		if (isOn || isPlayerDead) {
 			return false;
 		}
-		isMultiplierOn = true;
-		Invoke ("StopMultiplier", multiplierTime * (1f + ProgressBar.multiplierBonus));
+		isOn = true;
+		Invoke (stopMethod, time * (1f + bonus));
 		return true;
+	}
+
+	public bool LaunchMultiplier () {
+		return Launch (ref isMultiplierOn, "StopMultiplier", multiplierTime, ProgressBar.multiplierBonus);
 	}
 
 	public bool LaunchMagnet () {
-		if (isMagnetOn || isPlayerDead) {
-			return false;
-		}
-		isMagnetOn = true;
-		Invoke ("StopMagnet", magnetTime * (1f + ProgressBar.magnetBonus));
-		return true;
+		return Launch (ref isMagnetOn, "StopMagnet", magnetTime, ProgressBar.magnetBonus);
 	}
 
 	public bool LaunchShield () {
-		if (isShieldOn || isPlayerDead) {
+		if (!Launch (ref isShieldOn, "StopShield", shieldTime, ProgressBar.shieldBonus)) {
 			return false;
 		}
-		isShieldOn = true;
 		shieldCollisionCount = StartingShieldCount;
-		Invoke ("StopShield", shieldTime * (1f + ProgressBar.shieldBonus));
 		DailyAchievements.Static.CheckAchievements (DailyAchievementActionType.USE_SHIELD);
 		return true;
 	}
 
 	public bool LaunchForceField () {
-		if (isForceFieldOn || isPlayerDead) {
+		if (!Launch (ref isForceFieldOn, "StopForceField", forceFieldTime, ProgressBar.forceFieldBonus)) {
 			return false;
 		}
-		isForceFieldOn = true;
-		Invoke ("StopForceField", forceFieldTime * (1f + ProgressBar.forceFieldBonus));
 		DailyAchievements.Static.CheckAchievements (DailyAchievementActionType.USE_FORCE_FIELD);
 		return true;
 	}
