@@ -91,8 +91,6 @@ public static class Scenes
         return Enumerable.Range(1, count).Select(i => Obj(name + i, parent, active)).ToArray();
     }
 
-    static T Pick<T>(GameObject[] objects) { return objects.Select(o => o.GetComponent<T>()).First(); }
-
     // ---- what every scene has ----
 
     static void Services()

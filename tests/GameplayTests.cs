@@ -193,7 +193,7 @@ public class GameplayTests : Harness
     public void DailyBonusesComeOncePerNewDayToOwnersOfTheDailyItems()
     {
         Start("menu");
-        PlayerPrefs.SetString("lastDatePlayed", DateTime.Now.AddDays(-1).ToBinary().ToString());
+        PlayerPrefs.SetString("lastDatePlayed", Yesterday());
         StoreInventory.GiveItem("multiplier_daily_item", 1);
         ToGameplay();
         Assert.Equal(1, Balance("multiplier"));
@@ -337,10 +337,5 @@ public class GameplayTests : Harness
     static BasicAchievement Task(string id)
     {
         return AchievementManager.GetAchievement(id);
-    }
-
-    static GameObject[] Laid(params string[] prefixes)
-    {
-        return Engine.SceneObjects.Where(g => g.name.EndsWith("(Clone)") && prefixes.Any(p => g.name.StartsWith(p))).ToArray();
     }
 }

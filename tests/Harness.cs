@@ -25,9 +25,19 @@ public abstract class Harness
         Scenes.Start(scene);
     }
 
+    /// <summary>A new start of the program on the same device: prefs and store kept, optionally one pref set first.</summary>
+    protected void Relaunch(string scene, string pref = null, object value = null)
+    {
+        if (value is int) PlayerPrefs.SetInt(pref, (int)value);
+        else if (value != null) PlayerPrefs.SetString(pref, (string)value);
+        FreshStatics();
+        Engine.LoadScene(scene);
+        Engine.Step(Scenes.FrameTime);
+    }
+
     /// <summary>Puts the game's plain static fields (flags, counts, references that start null)
     /// back to their values after type initialisation, as in a new process.</summary>
-    protected static void FreshStatics()
+    static void FreshStatics()
     {
         if (firstStatics == null)
         {
@@ -70,6 +80,18 @@ public abstract class Harness
     protected static int Balance(string id)
     {
         return Soomla.Store.StoreInventory.GetItemBalance(id);
+    }
+
+    /// <summary>What was laid in the world (copies of prefabs) whose names start with one of the prefixes.</summary>
+    protected static GameObject[] Laid(params string[] prefixes)
+    {
+        return Engine.SceneObjects.Where(g => g.name.EndsWith("(Clone)") && prefixes.Any(p => g.name.StartsWith(p))).ToArray();
+    }
+
+    /// <summary>Yesterday at this time, as the game saves a date in its prefs.</summary>
+    protected static string Yesterday()
+    {
+        return DateTime.Now.AddDays(-1).ToBinary().ToString();
     }
 
     protected static void NoErrors()

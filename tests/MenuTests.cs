@@ -76,7 +76,7 @@ public class MenuTests : Harness
         Do("click Achievements", "click AchievementsBack", "click Achievements", "click AchievementsBack");
         Assert.False(forceField.IsLocked);
 
-        PlayerPrefs.SetString("DailyAchievementsDate", DateTime.Now.AddDays(-1).ToBinary().ToString());
+        PlayerPrefs.SetString("DailyAchievementsDate", Yesterday());
         Assert.False(forceField.IsLocked);
         Do("click Achievements");
         Assert.True(forceField.IsLocked);
@@ -350,9 +350,7 @@ public class MenuTests : Harness
         Start("menu");
         Assert.NotNull(Find("InfoPanel"));
         // A new process on the same install: its prefs stay.
-        FreshStatics();
-        Engine.LoadScene("menu");
-        Engine.Step(Scenes.FrameTime);
+        Relaunch("menu");
         Assert.Null(Find("InfoPanel"));
         Assert.Equal(2, PlayerPrefs.GetInt("InfoLaunchCount"));
         NoErrors();

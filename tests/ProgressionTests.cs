@@ -78,7 +78,7 @@ public class ProgressionTests : Harness
         Start("gameplay");
         string word = TextOf("Word").ToLower();
         Until(() => Laid("Letter_").Any(), 15, "a letter to be laid");
-        Assert.All(Laid("Letter_"), name => Assert.Equal("Letter_" + word[0] + "(Clone)", name));
+        Assert.All(Laid("Letter_"), g => Assert.Equal("Letter_" + word[0] + "(Clone)", g.name));
 
         Do("call GameController LetterCollected");
         Assert.Equal(new int[] { char.ToUpper(word[0]) }, PlayerPrefsX.GetIntArray("Collected Letters"));
@@ -257,28 +257,12 @@ public class ProgressionTests : Harness
 
     // ---- helpers ----
 
-    /// <summary>A new start of the program on the same device: prefs and store kept, optionally one pref set first.</summary>
-    void Relaunch(string scene, string pref = null, object value = null)
-    {
-        if (value is int) PlayerPrefs.SetInt(pref, (int)value);
-        else if (value != null) PlayerPrefs.SetString(pref, (string)value);
-        FreshStatics();
-        Engine.LoadScene(scene);
-        Engine.Step(Scenes.FrameTime);
-    }
-
-    static string Yesterday() { return DateTime.Now.AddDays(-1).ToBinary().ToString(); }
-
     void Until(Func<bool> done, float seconds, string what)
     {
         for (float t = 0; t < seconds && !done(); t += Scenes.FrameTime) Engine.Step(Scenes.FrameTime);
         Assert.True(done(), "waited in vain for " + what);
     }
 
-    static string[] Laid(string prefix)
-    {
-        return Engine.SceneObjects.Select(g => g.name).Where(n => n.StartsWith(prefix) && n.EndsWith("(Clone)")).ToArray();
-    }
 
     void CollectLetters(int count)
     {

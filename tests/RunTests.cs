@@ -129,7 +129,6 @@ public class RunTests : Harness
 
     static int Ahead(string prefix)
     {
-        return Engine.SceneObjects.Count(g => g.name.StartsWith(prefix) && g.name.EndsWith("(Clone)")
-            && g.transform.position.z > PlayerController.thisPosition.z);
+        return Laid(prefix).Count(g => g.transform.position.z > PlayerController.thisPosition.z);
     }
 }
