@@ -38,7 +38,6 @@ namespace UnityEngine
         public static bool Echo;
 
         internal static bool Loading;
-        internal static IEnumerable<GameObject> Objects { get { return objects.ToList(); } }
 
         /// <summary>The live, active objects of the scene, in creation order.</summary>
         public static IEnumerable<GameObject> SceneObjects { get { return objects.Where(g => g.Live).ToList(); } }

@@ -133,12 +133,12 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            return Engine.Objects.FirstOrDefault(g => g.tag == tag && g.Live);
+            return Engine.SceneObjects.FirstOrDefault(g => g.tag == tag);
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
-            return Engine.Objects.Where(g => g.tag == tag && g.Live).ToArray();
+            return Engine.SceneObjects.Where(g => g.tag == tag).ToArray();
         }
     }
 
