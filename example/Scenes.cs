@@ -91,6 +91,14 @@ public static class Scenes
         return Enumerable.Range(1, count).Select(i => Obj(name + i, parent, active)).ToArray();
     }
 
+    /// <summary>What can meet the player or a shuriken: a Collider, and the tag the scripts tell it by.</summary>
+    static GameObject Solid(GameObject go, string tag)
+    {
+        go.AddComponent<Collider>();
+        go.tag = tag;
+        return go;
+    }
+
     // ---- what every scene has ----
 
     static void Services()
@@ -317,8 +325,7 @@ public static class Scenes
         GameObject hud = Obj("HUD");
         Challenge(hud);
 
-        GameObject player = Obj("Player");
-        player.tag = "Player";
+        GameObject player = Solid(Obj("Player"), "Player");
         PlayerController playerController = player.AddComponent<PlayerController>();
         GameObject startingWorld = Obj("StartingWorld");
 
@@ -331,32 +338,34 @@ public static class Scenes
         game.playerController = playerController;
         game.lanePositions = new[] { -2f, 0f, 2f };
         game.startingWorld = startingWorld;
-        game.coin = Prefab("Coin", typeof(ObstacleDestroyer));
+        game.coin = Solid(Prefab("Coin", typeof(ObstacleDestroyer)), "Coin");
         game.gem = Prefab("Gem", typeof(ObstacleDestroyer));
         game.coins = new[] { game.coin };
-        game.coins_FlyMode = Prefabs("FlyCoins", 2, typeof(ObstacleDestroyer));
-        game.letters = "abcdefghijklmnopqrstuvwxyz".Select(c => Prefab("Letter_" + c, typeof(ObstacleDestroyer))).ToArray();
-        game.shuriken = Prefab("Shuriken", typeof(ShurikenController), typeof(RotateShuriken), typeof(ObstacleDestroyer));
+        game.coins_FlyMode = Prefabs("FlyCoins", 2, typeof(ObstacleDestroyer), typeof(Collider));
+        game.letters = "abcdefghijklmnopqrstuvwxyz".Select(c => Solid(Prefab("Letter_" + c, typeof(ObstacleDestroyer)), "Letter")).ToArray();
+        game.shuriken = Prefab("Shuriken", typeof(ShurikenController), typeof(RotateShuriken), typeof(ObstacleDestroyer), typeof(Collider));
         Add<RotateChasingShuriken>("ChasingShuriken", game.shuriken);
         game.brokenBarrel = Debris("BrokenBarrel");
         game.brokenPot = Debris("BrokenPot");
 
         ObstacleGenerator generator = Add<ObstacleGenerator>("ObstacleGenerator");
         generator.obstaclesSet = Prefabs("Obstacle", 30, typeof(ObstacleDestroyer));
+        // Obstacles 1 and 2 are barrels and 3 is a pot: they break.
+        foreach (GameObject o in generator.obstaclesSet) Solid(o, o.name == "Obstacle3" ? "Pot" : o.name == "Obstacle1" || o.name == "Obstacle2" ? "Barrel" : "Obstacle");
         generator.obstaclesSet[4].AddComponent<MovingVehicle>().velocity = 10f;
         generator.obstaclesSet[5].AddComponent<ObstacleMoving>();
         generator.obstaclesSet[6].AddComponent<ObstacleMoving_Cart>();
         Add<WheelsRotating>("Wheels", generator.obstaclesSet[6]);
         LaunchFire launch = generator.obstaclesSet[7].AddComponent<LaunchFire>();
         launch.fires = Objs("Fire", 2, generator.obstaclesSet[7], false);
-        foreach (GameObject fire in launch.fires) fire.tag = "Fire";
-        generator.coinsSet = new[] { Prefab("Coins", typeof(ObstacleDestroyer)), Prefab("GreenCoins", typeof(ObstacleDestroyer)), Prefab("RedCoins", typeof(ObstacleDestroyer)) };
+        foreach (GameObject fire in launch.fires) Solid(fire, "Fire");
+        generator.coinsSet = new[] { "Coins", "GreenCoins", "RedCoins" }.Select(n => Solid(Prefab(n, typeof(ObstacleDestroyer)), "Coin")).ToArray();
         generator.startUpsSet = new[] { Item<collectableItems>("HeadStartItem", "Head start", "head_start"), Item<collectableItems>("MultiplierItem", "Multiplier", "multiplier") };
         generator.unlockingItemsSet = new[] {
             Unlocking("HugeSwigItem", "huge_swig", 1, 30), Unlocking("DoubleBurgerItem", "double_burger", 2, 50),
             Unlocking("ChocolateDonutItem", "chocolate_donut", 3, 40), Unlocking("PizzaItem", "pizza", 4, 80) };
         generator.lettersSet = game.letters;
-        generator.powerUpsSet = new[] { Prefab("MagnetPowerUp", typeof(ObstacleDestroyer)), Prefab("ShieldPowerUp", typeof(ObstacleDestroyer)), Prefab("BatteryPowerUp", typeof(ObstacleDestroyer)) };
+        generator.powerUpsSet = new[] { "Magnet", "Shield", "ForceField" }.Select(n => Solid(Prefab(n + "PowerUp", typeof(ObstacleDestroyer)), n)).ToArray();
         generator.startUpsFrequency = 7;
         generator.unlockingItemsFrequency = 5;
         generator.lettersFrequency = 3;
@@ -384,12 +393,15 @@ public static class Scenes
         ui.endScoreText = Label("EndScore", ui.endPanel);
         Tap("Pause", hud, () => ui.OnButtonClick("Pause"));
         Tap("Resume", ui.pausePanel, () => ui.OnButtonClick("Resume"));
+        Tap("BackToMenu", ui.endPanel, () => ui.OnButtonClick("Menu"));
+        Tap("Throw", hud, game.GenerateWeapon);
 
         // Power-ups the character brought, and the starting bonuses.
         GameObject powerUpsPanel = Panel("InGamePowerUps", hud, true);
         InGamePowerUpsManager powerUps = powerUpsPanel.AddComponent<InGamePowerUpsManager>();
         Animator powerUpsAnimator = powerUpsPanel.AddComponent<Animator>();
         powerUps.playerController = playerController;
+        playerController.powerUpsManager = powerUps;
         powerUps.shieldText = Label("ShieldCount", powerUpsPanel);
         powerUps.forceFieldText = Label("ForceFieldCount", powerUpsPanel);
         powerUps.magnetText = Label("MagnetCount", powerUpsPanel);
@@ -434,6 +446,7 @@ public static class Scenes
         boss.secondsToNextBoss = 90;
         boss.gameController = game;
         boss.playerController = playerController;
+        playerController.bossSystemManager = boss;
         boss.powerUpsPanelAnimator = powerUpsAnimator;
         boss.messages = new[] { "The first boss!", "The second boss!" };
         boss.instructionText = Label("Instruction", hud);
@@ -463,13 +476,13 @@ public static class Scenes
     {
         GameObject debris = Prefab(name);
         BrokenObjectsPowerUps power = debris.AddComponent<BrokenObjectsPowerUps>();
-        power.powerUps = Objs(name + "PowerUp", 2, debris, false);
+        power.powerUps = new[] { "Magnet", "Shield" }.Select(n => Solid(Obj(name + n + "PowerUp", debris, false), n)).ToArray();
         return debris;
     }
 
     static GameObject Item<T>(string prefab, string name, string id) where T : collectableItems, new()
     {
-        GameObject p = Prefab(prefab, typeof(ObstacleDestroyer));
+        GameObject p = Solid(Prefab(prefab, typeof(ObstacleDestroyer)), "Item");
         T item = p.AddComponent<T>();
         item.Name = name;
         item.ItemId = id;

@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The in-game UI: score, pause and the end panel. Its Start starts the run.
+/// The in-game UI: score, pause and the end panel with its way back to the menu. Its Start starts
+/// the run.
 /// </summary>
 public class Ace_IngameUiControl : MonoBehaviour {
 
@@ -36,7 +37,8 @@ public class Ace_IngameUiControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (!GameController.Static.isGamePaused && !isGameEnd) {
-			distanceCount += PlayerController.thisPosition.z - lastPlayerPosition;
+			// Twice as fast while the multiplier power-up is on.
+			distanceCount += (PlayerController.thisPosition.z - lastPlayerPosition) * (GameController.Static.playerController.isMultiplierOn ? 2 : 1);
 			scoreText.text = GetScore () + "";
 		}
 		lastPlayerPosition = PlayerController.thisPosition.z;
@@ -60,6 +62,9 @@ public class Ace_IngameUiControl : MonoBehaviour {
 		case "Resume":
 			GameController.Static.isGamePaused = false;
 			pausePanel.SetActive (false);
+			break;
+		case "Menu":
+			Application.LoadLevelAsync (1);
 			break;
 		}
 	}

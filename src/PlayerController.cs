@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The running player (tagged "Player"): forward run, fly mode and the in-game power-ups.
+/// The running player (tagged "Player"): forward run, swipes, what it meets, fly mode and the
+/// in-game power-ups.
 /// </summary>
 public class PlayerController : MonoBehaviour {
 
@@ -33,11 +34,24 @@ public class PlayerController : MonoBehaviour {
 	public float forceFieldTime = 10f;
 	public int shieldCollisionCount;
 
+	// A drag of Mouse0 at least this long is a swipe.
+	public float minSwipeDistance = 50f;
+	public float jumpHeight = 5f;
+	public float jumpTime = 0.8f;
+	// Coins closer than this along the run are picked up while the magnet is on.
+	public float magnetDistance = 15f;
+	public InGamePowerUpsManager powerUpsManager;
+	public BossSystemManager bossSystemManager;
+
 	private float speed;
 	private bool isRunning;
 	private float groundHeight;
+	private int lane = 1;
+	private bool isJumping;
+	private Vector3 swipeStart;
 
-	private bool isMultiplierOn;
+	// Read by the in-game UI: the score grows twice as fast while it is on.
+	public bool isMultiplierOn;
 	private bool isMagnetOn;
 	private bool isShieldOn;
 	private bool isForceFieldOn;
@@ -51,14 +65,166 @@ public class PlayerController : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (isRunning && !isPlayerDead && !GameController.Static.isGamePaused && !Ace_IngameUiControl.isGameEnd) {
+		bool canMove = isRunning && !isPlayerDead && !GameController.Static.isGamePaused && !Ace_IngameUiControl.isGameEnd;
+		if (canMove) {
 			speed += acceleration * (1f - increaseSpeedTimeBonus) * Time.deltaTime;
 			if (speed > maxSpeed) {
 				speed = maxSpeed;
 			}
 			transform.position += new Vector3 (0f, 0f, speed * Time.deltaTime);
+			if (isMagnetOn) {
+				foreach (GameObject coin in GameObject.FindGameObjectsWithTag ("Coin")) {
+					if (Mathf.Abs (coin.transform.position.z - transform.position.z) < magnetDistance) {
+						CollectCoin (coin);
+					}
+				}
+			}
+		}
+		// A swipe is a drag: where Mouse0 went down and where it came up.
+		if (Input.GetKeyDown (KeyCode.Mouse0)) {
+			swipeStart = Input.mousePosition;
+		}
+		if (Input.GetKeyUp (KeyCode.Mouse0) && canMove) {
+			Swipe (Input.mousePosition - swipeStart);
 		}
 		thisPosition = transform.position;
+	}
+
+	void Swipe (Vector3 swipe) {
+		if (Mathf.Abs (swipe.x) > Mathf.Abs (swipe.y)) {
+			if (Mathf.Abs (swipe.x) >= minSwipeDistance) {
+				ChangeLane (swipe.x > 0f ? 1 : -1);
+			}
+		} else if (swipe.y >= minSwipeDistance) {
+			Jump ();
+		} else if (swipe.y <= -minSwipeDistance) {
+			RollDown ();
+		}
+	}
+
+	void ChangeLane (int direction) {
+		if (lane + direction < 0 || lane + direction >= GameController.Static.lanePositions.Length) {
+			return;
+		}
+		lane += direction;
+		transform.position = new Vector3 (GameController.Static.lanePositions [lane], transform.position.y, transform.position.z);
+	}
+
+	// Up, and back down after jumpTime; not while in the air.
+	void Jump () {
+		if (isJumping || isFlyModeIndicator) {
+			return;
+		}
+		isJumping = true;
+		transform.position = new Vector3 (transform.position.x, groundHeight + jumpHeight, transform.position.z);
+		AllMissions.currentMission.CheckAchievements (MissionActionType.JUMP, 0);
+		Invoke ("Land", jumpTime);
+	}
+
+	void Land () {
+		isJumping = false;
+		if (!isFlyModeIndicator) {
+			transform.position = new Vector3 (transform.position.x, groundHeight, transform.position.z);
+		}
+	}
+
+	// Rolls under; a roll in the air brings the player down at once.
+	void RollDown () {
+		if (isJumping) {
+			CancelInvoke ("Land");
+			Land ();
+		}
+		AllMissions.currentMission.CheckAchievements (MissionActionType.ROLL_DOWN, 0);
+	}
+
+	// Contacts by the tags set in the scene.
+	void OnTriggerEnter (Collider other) {
+		if (isPlayerDead) {
+			return;
+		}
+		GameObject met = other.gameObject;
+		switch (other.tag) {
+		case "Coin":
+			CollectCoin (met);
+			break;
+		case "Item":
+			CollectItem (met);
+			break;
+		case "Letter":
+			GameController.Static.LetterCollected ();
+			Destroy (met);
+			break;
+		case "Magnet":
+			PickUpPowerUp (met, InGamePowerUp.Magnet, MissionActionType.MAGNET_COLLECTED);
+			break;
+		case "Shield":
+			PickUpPowerUp (met, InGamePowerUp.Shield, MissionActionType.SHIELD_COLLECTED);
+			break;
+		case "ForceField":
+			PickUpPowerUp (met, InGamePowerUp.ForceField, MissionActionType.FORCE_FIELD_COLLECTED);
+			break;
+		case "Barrel":
+			isBarrelBroken = true;
+			GameController.Static.GenerateBrokenBarrel ();
+			Destroy (met);
+			break;
+		case "Pot":
+			isPotBroken = true;
+			GameController.Static.GenerateBrokenPots ();
+			Destroy (met);
+			break;
+		case "Fire":
+			FXManager.Static.Burn ();
+			HitObstacle (met);
+			break;
+		case "Obstacle":
+			HitObstacle (met);
+			break;
+		}
+	}
+
+	void CollectCoin (GameObject coin) {
+		// Two coins for one with the 2X multiplier (CoinMultipler 1).
+		GetReward (1 + GameController.Static.CoinMultipler);
+		coinCollected = true;
+		AllMissions.currentMission.CheckAchievements (MissionActionType.COIN_COLLECTED, 1);
+		Destroy (coin);
+	}
+
+	void CollectItem (GameObject item) {
+		// An unlocking item's own handler also unlocks its character.
+		characterunblockingItem unlocking = item.GetComponent<characterunblockingItem> ();
+		if (unlocking != null) {
+			unlocking.onPlayerCollision ();
+		} else {
+			item.GetComponent<collectableItems> ().onPlayerCollision ();
+		}
+		Destroy (item);
+	}
+
+	void PickUpPowerUp (GameObject powerUp, InGamePowerUp kind, MissionActionType action) {
+		powerUpsManager.AddPowerUp (kind);
+		AllMissions.currentMission.CheckAchievements (action, 0);
+		Destroy (powerUp);
+	}
+
+	// The force field blows the obstacle up, else the shield takes the hit, else the player is caught.
+	void HitObstacle (GameObject obstacle) {
+		if (isForceFieldOn) {
+			FXManager.Static.Explode ();
+			Destroy (obstacle);
+		} else if (isShieldOn) {
+			AllMissions.currentMission.CheckAchievements (MissionActionType.STUMBLE, 0);
+			shieldCollisionCount--;
+			if (shieldCollisionCount <= 0) {
+				CancelInvoke ("StopShield");
+				StopShield ();
+			}
+			Destroy (obstacle);
+		} else {
+			AllMissions.currentMission.CheckAchievements (MissionActionType.GET_COUGHT, 0);
+			bossSystemManager.KillPlayer ();
+		}
 	}
 
 	public void SetPlayerRunningLate () {
@@ -96,6 +262,7 @@ public class PlayerController : MonoBehaviour {
 
 	// Moves to the middle lane.
 	public void SetPlayerLane () {
+		lane = 1;
 		transform.position = new Vector3 (GameController.Static.lanePositions [1], transform.position.y, transform.position.z);
 		thisPosition = transform.position;
 	}

@@ -15,9 +15,13 @@ public class GameplayTests : Harness
         Level(30); // "pick up a huge swig"
         Do("wait 10");
         Assert.Contains(Engine.SceneObjects, g => g.name == "HugeSwigItem(Clone)" && g.transform.position.z > PlayerController.thisPosition.z);
-        Do("call HugeSwigItem(Clone) onPlayerCollision");
+        int laid = Laid("HugeSwigItem", "HeadStartItem").Length;
+        Do("touch HugeSwigItem(Clone)", "touch HeadStartItem(Clone)");
+        Assert.Equal(laid - 2, Laid("HugeSwigItem", "HeadStartItem").Length);
         Assert.Equal(1, Balance("huge_swig"));
+        Assert.Equal(1, Balance("head_start"));
         Assert.False(Task("pick_up_1_huge_swig").IsLocked);
+        Assert.Equal(0, PlayerPrefs.GetInt("isPlayer1Purchased", 0)); // 30 unlock Sloopy
         NoErrors();
     }
 
@@ -32,9 +36,9 @@ public class GameplayTests : Harness
         Assert.Single(Laid("HeadStartItem", "MultiplierItem"));
         Assert.Equal(2, Laid("HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem").Length);
         Assert.Equal(3, Laid("Letter_").Length);
-        Assert.Equal(3, Laid("MagnetPowerUp", "ShieldPowerUp", "BatteryPowerUp").Length);
+        Assert.Equal(3, Laid("MagnetPowerUp", "ShieldPowerUp", "ForceFieldPowerUp").Length);
         // Each in a lane, in the middle of a row after the first batch (which ends at z 200).
-        Assert.All(Laid("HeadStartItem", "MultiplierItem", "HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem", "Letter_", "MagnetPowerUp", "ShieldPowerUp", "BatteryPowerUp"), g =>
+        Assert.All(Laid("HeadStartItem", "MultiplierItem", "HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem", "Letter_", "MagnetPowerUp", "ShieldPowerUp", "ForceFieldPowerUp"), g =>
         {
             Vector3 p = g.transform.position;
             Assert.Contains(p.x, new[] { -2f, 0f, 2f });
@@ -48,12 +52,8 @@ public class GameplayTests : Harness
     {
         Start("gameplay");
         Level(7); // "unlock 3 new characters"
-        StoreInventory.GiveItem("huge_swig", 28); // collected in earlier runs; 30 unlock Sloopy
-        Do("wait 10", "call HugeSwigItem(Clone) onPlayerCollision");
-        Assert.Equal(0, PlayerPrefs.GetInt("isPlayer1Purchased", 0));
-        Assert.Equal(0, Unlocks());
-
-        Do("call HugeSwigItem(Clone) onPlayerCollision");
+        StoreInventory.GiveItem("huge_swig", 29); // collected in earlier runs; 30 unlock Sloopy
+        Do("wait 10", "touch HugeSwigItem(Clone)");
         Assert.Equal(30, Balance("huge_swig"));
         Assert.Equal(1, PlayerPrefs.GetInt("isPlayer1Purchased", 0));
         Assert.Equal(1f, Task("unlock_3_new_characters").Progress.x);
@@ -77,11 +77,15 @@ public class GameplayTests : Harness
         Level(7); // "throw 50 shurikens"
         for (int i = 0; i < 60 && Fires() == 0; i++) Do("wait 1");
         Assert.True(Fires() > 0);
-        Do("call GameController GenerateWeapon");
-        GameObject shuriken = Find("Shuriken(Clone)");
-        Assert.InRange(shuriken.transform.position.z - PlayerController.thisPosition.z, 0f, 1.5f);
+        Do("click Throw");
         Assert.Equal(1f, Task("throw_50_shurrikens").Progress.x);
         Assert.Equal(0, Fires());
+        // It flies ahead, faster than the player, and is gone after a while.
+        float ahead = Find("Shuriken(Clone)").transform.position.z - PlayerController.thisPosition.z;
+        Do("wait 1");
+        Assert.True(Find("Shuriken(Clone)").transform.position.z - PlayerController.thisPosition.z > ahead + 15);
+        Do("wait 2.5");
+        Assert.Null(Find("Shuriken(Clone)"));
         NoErrors();
     }
 
@@ -90,24 +94,30 @@ public class GameplayTests : Harness
     {
         Start("gameplay");
         Level(10); // "destroy 10 obstacles"
-        Do("wait 15.5");
+        Do("wait 18");
         int fires = Fires();
         Assert.True(fires > 0);
-        Do("call GameController GenerateWeapon");
-        Assert.Equal(fires, Fires()); // not a fire-destroying character
-
         GameController.coinInBarrelProbability = 101; // a coin every time
-        PlayerController.isBarrelBroken = true;
-        Do("call GameController GenerateBrokenBarrel");
+
+        // The player runs through a barrel: debris just ahead, no coin, no credit.
+        GameObject barrel = Nearest("Barrel");
+        Do("touch " + barrel.name);
+        Assert.False(barrel);
         Assert.InRange(Find("BrokenBarrel(Clone)").transform.position.z - PlayerController.thisPosition.z, 0f, 2f);
         Assert.False(PlayerController.isBarrelBroken);
         Assert.Null(Find("Coin(Clone)"));
         Assert.Equal(0f, Task("destroy_10_obstacles").Progress.x);
 
-        ShurikenController.brokenBarrrel = new Vector3(2f, 0f, 400f);
-        Do("call GameController GenerateBrokenBarrel");
-        Assert.Contains(Engine.SceneObjects, g => g.name == "BrokenBarrel(Clone)" && g.transform.position.Equals(new Vector3(2f, 0f, 400f)));
-        Assert.Equal(new Vector3(2f, 1.2f, 400f), Find("Coin(Clone)").transform.position);
+        // A shuriken meets one: debris and a coin where it stood, and the credit.
+        Do("click Throw");
+        Assert.Equal(fires, Fires()); // not a fire-destroying character
+        barrel = Nearest("Barrel");
+        Vector3 at = barrel.transform.position;
+        Do("touch " + barrel.name + " Shuriken(Clone)");
+        Assert.False(barrel);
+        Assert.Null(Find("Shuriken(Clone)"));
+        Assert.Contains(Engine.SceneObjects, g => g.name == "BrokenBarrel(Clone)" && g.transform.position.Equals(at));
+        Assert.Equal(new Vector3(at.x, 1.2f, at.z), Find("Coin(Clone)").transform.position);
         Assert.Equal(1f, Task("destroy_10_obstacles").Progress.x);
 
         // Debris goes after a second; a power-up it released stays.
@@ -239,6 +249,55 @@ public class GameplayTests : Harness
     }
 
     [Fact]
+    public void PickedUpPowerUpsCountAndWhileOnTheyDoWhatTheirNamesSay()
+    {
+        Start("gameplay");
+        Level(2); // "pick up 2 power-ups"
+        Do("wait 10", "touch MagnetPowerUp(Clone)", "touch ForceFieldPowerUp(Clone)");
+        Assert.Equal("1", TextOf("MagnetCount"));
+        Assert.Equal("1", TextOf("ForceFieldCount"));
+        Assert.False(Task("pick_up_2_powers_up").IsLocked);
+
+        // The magnet picks up the coins near the player, in every lane.
+        GameObject coin = Get<GameController>("GameController").coin;
+        float z = PlayerController.thisPosition.z;
+        GameObject left = UnityEngine.Object.Instantiate(coin, new Vector3(-2f, 1.5f, z + 5f), Quaternion.identity);
+        GameObject right = UnityEngine.Object.Instantiate(coin, new Vector3(2f, 8f, z + 8f), Quaternion.identity);
+        GameObject far = UnityEngine.Object.Instantiate(coin, new Vector3(0f, 1.5f, z + 80f), Quaternion.identity);
+        int coins = Balance("currency_coin");
+        Do("click LaunchMagnet");
+        Assert.False(left);
+        Assert.False(right);
+        Assert.True(far);
+        Assert.True(Balance("currency_coin") >= coins + 2);
+
+        // The multiplier doubles the score's growth.
+        InGamePowerUpsManager.MultiplierCount = 1;
+        int score = int.Parse(TextOf("Score"));
+        Do("wait 1");
+        int before = int.Parse(TextOf("Score")) - score;
+        Do("click LaunchMultiplier");
+        score = int.Parse(TextOf("Score"));
+        Do("wait 1");
+        Assert.InRange(int.Parse(TextOf("Score")) - score, 2 * before - 3, 2 * before + 3);
+
+        // The force field blows up what the player meets, and the run goes on.
+        GameObject obstacle = Nearest("Obstacle");
+        Do("click LaunchForceField", "touch " + obstacle.name);
+        Assert.False(obstacle);
+        Assert.Null(Find("EndPanel"));
+        Assert.Contains(Engine.SceneObjects, g => g.name.StartsWith("Explosion") && g.GetComponent<ParticleSystem>().isPlaying);
+        Assert.False(PlayerController.isPlayerDead);
+
+        // With the 2X multiplier bought, a coin counts double.
+        Relaunch("gameplay", "2XMultiplier", 1);
+        coins = Balance("currency_coin");
+        Do("wait 5", "touch Coins(Clone)");
+        Assert.Equal(coins + 2, Balance("currency_coin"));
+        NoErrors();
+    }
+
+    [Fact]
     public void ALaunchIsRefusedWhileTheSameOneIsOn()
     {
         Start("menu");
@@ -314,28 +373,5 @@ public class GameplayTests : Harness
         Do("mouse 0 0");
         Assert.Equal(180f, Find("Ninja").transform.localRotation.eulerAngles.y, 1);
         NoErrors();
-    }
-
-    // ---- helpers ----
-
-    /// <summary>From the menu: Play, the given selection buttons, Select, into the gameplay scene.</summary>
-    void ToGameplay(params string[] buttons)
-    {
-        Do("click Play");
-        foreach (string b in buttons) Do("click " + b);
-        Do("click Select", "wait 0.5");
-        Assert.Equal("gameplay", Engine.CurrentScene);
-    }
-
-    /// <summary>Makes the given mission level (1 to 40) the current one, as finished levels would.</summary>
-    static void Level(int level)
-    {
-        AllMissions.Static.lastRewardedMission = level - 2;
-        AllMissions.Static.SetCurrentMission();
-    }
-
-    static BasicAchievement Task(string id)
-    {
-        return AchievementManager.GetAchievement(id);
     }
 }

@@ -88,6 +88,13 @@ public abstract class Harness
         return Engine.SceneObjects.Where(g => g.name.EndsWith("(Clone)") && prefixes.Any(p => g.name.StartsWith(p))).ToArray();
     }
 
+    /// <summary>Of what was laid with that tag, the one nearest the player, as `touch` picks among those of its name.</summary>
+    protected static GameObject Nearest(string tag)
+    {
+        return Engine.SceneObjects.Where(g => g.tag == tag && g.name.EndsWith("(Clone)"))
+            .OrderBy(g => Math.Abs(g.transform.position.z - PlayerController.thisPosition.z)).First();
+    }
+
     /// <summary>Yesterday at this time, as the game saves a date in its prefs.</summary>
     protected static string Yesterday()
     {
@@ -97,5 +104,26 @@ public abstract class Harness
     protected static void NoErrors()
     {
         Assert.Empty(Engine.Errors);
+    }
+
+    /// <summary>From the menu: Play, the given selection buttons, Select, into the gameplay scene.</summary>
+    protected void ToGameplay(params string[] buttons)
+    {
+        Do("click Play");
+        foreach (string b in buttons) Do("click " + b);
+        Do("click Select", "wait 0.5");
+        Assert.Equal("gameplay", Engine.CurrentScene);
+    }
+
+    /// <summary>Makes the given mission level (1 to 40) the current one, as finished levels would.</summary>
+    protected static void Level(int level)
+    {
+        AllMissions.Static.lastRewardedMission = level - 2;
+        AllMissions.Static.SetCurrentMission();
+    }
+
+    protected static BasicAchievement Task(string id)
+    {
+        return AchievementManager.GetAchievement(id);
     }
 }

@@ -184,6 +184,8 @@ public class MenuTests : Harness
         Do("wait 3.6");
         Assert.True(Get<Button>("Retry").interactable);
         AssertColor(new Color(0.52f, 0.52f, 0.52f), Get<Image>("Key1").color);
+        Do("show");
+        Assert.Contains("  key 1 lit\n", Output.ToString().Replace("\r", ""));
         Do("call Piano KeyDown 1", "wait 0.6", "call Piano KeyUp 1", "wait 0.4", "call Piano KeyDown 5");
         AssertColor(Color.red, Get<Image>("Key5").color);
         Assert.Contains(TextOf("MessageText"), new[] { "Oops!", "Wrong key!" });

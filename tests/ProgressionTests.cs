@@ -80,7 +80,7 @@ public class ProgressionTests : Harness
         Until(() => Laid("Letter_").Any(), 15, "a letter to be laid");
         Assert.All(Laid("Letter_"), g => Assert.Equal("Letter_" + word[0] + "(Clone)", g.name));
 
-        Do("call GameController LetterCollected");
+        Do("touch Letter_" + word[0] + "(Clone)");
         Assert.Equal(new int[] { char.ToUpper(word[0]) }, PlayerPrefsX.GetIntArray("Collected Letters"));
         Until(() => Laid("Letter_" + word[1]).Any(), 15, "the second letter to be laid");
 
@@ -264,9 +264,15 @@ public class ProgressionTests : Harness
     }
 
 
+    /// <summary>Touches each next letter of the word once it is laid.</summary>
     void CollectLetters(int count)
     {
-        for (int i = 0; i < count; i++) Do("call GameController LetterCollected");
+        for (int i = 0; i < count; i++)
+        {
+            string letter = "Letter_" + DailyChallenge.lettersToCollect[DailyChallenge.lettersCollected.Count] + "(Clone)";
+            Until(() => Find(letter) != null, 15, letter);
+            Do("touch " + letter);
+        }
     }
 
     void TapCircles(int hits)

@@ -33,6 +33,47 @@ public class RunTests : Harness
     }
 
     [Fact]
+    public void SwipesMoveAndJumpACoinCountsTheShieldTakesAHitAndAnObstacleEndsTheRunBackToTheMenu()
+    {
+        Start("menu");
+        ToGameplay(); // the ninja: a magnet and a shield
+        Do("wait 5", "swipe left");
+        Assert.Equal(-2f, PlayerController.thisPosition.x);
+        Do("swipe right", "swipe right", "swipe right");
+        Assert.Equal(2f, PlayerController.thisPosition.x);
+        Do("swipe up");
+        Assert.Equal(5f, PlayerController.thisPosition.y);
+        Assert.Equal(1f, Task("jump_15_times").Progress.x);
+        Do("wait 1");
+        Assert.Equal(0f, PlayerController.thisPosition.y);
+
+        int coins = Balance("currency_coin");
+        Do("touch Coins(Clone)");
+        Assert.Equal(coins + 1, Balance("currency_coin"));
+        Assert.Equal(1f, Task("collect_20_coins").Progress.x);
+
+        // The shield takes one hit and is spent; the next obstacle catches the player.
+        Do("click LaunchShield");
+        GameObject first = Nearest("Obstacle");
+        Do("touch " + first.name);
+        Assert.False(first);
+        Assert.Null(Find("EndPanel"));
+        Do("touch " + Nearest("Obstacle").name, "wait 2");
+        Assert.NotNull(Find("EndPanel"));
+        Do("swipe left");
+        Assert.Equal(2f, PlayerController.thisPosition.x);
+
+        Do("click BackToMenu", "wait 0.1");
+        Assert.Equal("menu", Engine.CurrentScene);
+        ToGameplay();
+        Do("wait 5");
+        Assert.Null(Find("EndPanel"));
+        Assert.True(PlayerController.thisPosition.z > 80);
+        Assert.True(Ahead("Obstacle") > 0);
+        NoErrors();
+    }
+
+    [Fact]
     public void PauseHoldsTheRunTheBackKeyResumesItAndALowerScoreKeepsTheHighscore()
     {
         Start("gameplay");

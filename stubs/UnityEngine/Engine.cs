@@ -1,7 +1,8 @@
 // Stand-in for the engine's player loop and scene management. This class is the stand-in's own
-// (the engine has no such API): the host builds scenes through it and runs frames of a given
-// length. Awake/OnEnable/Start/Update/OnDisable and invoked methods are found by name, private and
-// inherited ones too, as the engine finds them.
+// (the engine has no such API): the host builds scenes through it, runs frames of a given length
+// and reports contacts (there is no physics). Awake/OnEnable/Start/Update/OnDisable,
+// OnTriggerEnter and invoked methods are found by name, private and inherited ones too, as the
+// engine finds them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -117,6 +118,16 @@ namespace UnityEngine
                 pendingScene = null;
                 LoadScene(scene);
             }
+        }
+
+        /// <summary>The host reports that two scene objects met: when both carry a Collider, the
+        /// components of each get OnTriggerEnter with the other's Collider.</summary>
+        public static void Touch(GameObject a, GameObject b)
+        {
+            Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+            if (ca == null || cb == null || !a.Live || !b.Live) return;
+            foreach (Component c in a.components.ToList()) Call(c, "OnTriggerEnter", false, cb);
+            foreach (Component c in b.components.ToList()) Call(c, "OnTriggerEnter", false, ca);
         }
 
         /// <summary>Runs frames of frameTime until the given seconds have passed.</summary>
@@ -237,15 +248,15 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children.ToList()) MarkDestroyed(child.gameObject);
         }
 
-        static void Call(Component c, string name, bool required)
+        static void Call(Component c, string name, bool required, Collider other = null)
         {
-            MethodInfo m = Find(c.GetType(), name);
+            MethodInfo m = Find(c.GetType(), name, other == null ? Type.EmptyTypes : new[] { typeof(Collider) });
             if (m == null)
             {
                 if (required) Errors.Add(new MissingMethodException(c.GetType().Name, name));
                 return;
             }
-            try { m.Invoke(c, null); }
+            try { m.Invoke(c, other == null ? null : new object[] { other }); }
             catch (TargetInvocationException e) { Log(e.InnerException, c.GetType().Name + "." + name); }
         }
 
@@ -256,13 +267,13 @@ namespace UnityEngine
             Console.Error.WriteLine("Exception in " + where + ": " + e);
         }
 
-        static MethodInfo Find(Type type, string name)
+        static MethodInfo Find(Type type, string name, Type[] parameters)
         {
-            string key = type.FullName + ":" + name;
+            string key = type.FullName + ":" + name + ":" + parameters.Length;
             MethodInfo m;
             if (methods.TryGetValue(key, out m)) return m;
             for (Type t = type; t != null && m == null; t = t.BaseType)
-                m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, parameters, null);
             methods[key] = m;
             return m;
         }

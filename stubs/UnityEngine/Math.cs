@@ -106,6 +106,7 @@ namespace UnityEngine
     {
         public static float Max(float a, float b) { return a > b ? a : b; }
         public static int Max(int a, int b) { return a > b ? a : b; }
+        public static float Abs(float f) { return f < 0f ? -f : f; }
     }
 
     public struct Color
