@@ -341,7 +341,7 @@ public static class Scenes
         game.coin = Solid(Prefab("Coin", typeof(ObstacleDestroyer)), "Coin");
         game.gem = Prefab("Gem", typeof(ObstacleDestroyer));
         game.coins = new[] { game.coin };
-        game.coins_FlyMode = Prefabs("FlyCoins", 2, typeof(ObstacleDestroyer), typeof(Collider));
+        game.coins_FlyMode = Prefabs("FlyCoins", 2, typeof(ObstacleDestroyer)).Select(p => Solid(p, "Coin")).ToArray();
         game.letters = "abcdefghijklmnopqrstuvwxyz".Select(c => Solid(Prefab("Letter_" + c, typeof(ObstacleDestroyer)), "Letter")).ToArray();
         game.shuriken = Prefab("Shuriken", typeof(ShurikenController), typeof(RotateShuriken), typeof(ObstacleDestroyer), typeof(Collider));
         Add<RotateChasingShuriken>("ChasingShuriken", game.shuriken);

@@ -281,12 +281,14 @@ public class GameplayTests : Harness
         Do("wait 1");
         Assert.InRange(int.Parse(TextOf("Score")) - score, 2 * before - 3, 2 * before + 3);
 
-        // The force field blows up what the player meets, and the run goes on.
-        GameObject obstacle = Nearest("Obstacle");
-        Do("click LaunchForceField", "touch " + obstacle.name);
-        Assert.False(obstacle);
+        // The force field blows up what the player meets, a fire burns too, and the run goes on.
+        Do("wait 3");
+        Assert.NotNull(Find("Fire1"));
+        Do("click LaunchForceField", "touch Fire1");
+        Assert.Null(Find("Fire1"));
         Assert.Null(Find("EndPanel"));
         Assert.Contains(Engine.SceneObjects, g => g.name.StartsWith("Explosion") && g.GetComponent<ParticleSystem>().isPlaying);
+        Assert.Contains(Engine.SceneObjects, g => g.name.StartsWith("Burning"));
         Assert.False(PlayerController.isPlayerDead);
 
         // With the 2X multiplier bought, a coin counts double.

@@ -46,6 +46,8 @@ public class RunTests : Harness
         Assert.Equal(1f, Task("jump_15_times").Progress.x);
         Do("wait 1");
         Assert.Equal(0f, PlayerController.thisPosition.y);
+        Do("swipe up", "swipe down"); // a roll brings the player down at once
+        Assert.Equal(0f, PlayerController.thisPosition.y);
 
         int coins = Balance("currency_coin");
         Do("touch Coins(Clone)");
