@@ -158,7 +158,7 @@ public static class Commands
         output.WriteLine(string.Format(CultureInfo.InvariantCulture, "  player at z {0:F0}, lane {1} of {2}, height {3:F0}", at.z, Array.IndexOf(lanes, at.x) + 1, lanes.Length, at.y));
         foreach (var laid in Engine.SceneObjects.Where(g => g.name.EndsWith("(Clone)")).GroupBy(g => g.name))
             output.WriteLine(string.Format(CultureInfo.InvariantCulture, "  laid {0}{1} x{2}, z {3:F0} to {4:F0}", laid.Key,
-                laid.First().tag == null || laid.First().tag == "Untagged" ? "" : " (" + laid.First().tag + ")", laid.Count(),
+                laid.First().tag == "Untagged" ? "" : " (" + laid.First().tag + ")", laid.Count(),
                 laid.Min(g => g.transform.position.z), laid.Max(g => g.transform.position.z)));
     }
 }
