@@ -62,7 +62,8 @@ public static class Commands
                 Engine.Step(Scenes.FrameTime);
                 break;
             case "click":
-                Button button = Find(words[1], output) == null ? null : Find(words[1], output).GetComponent<Button>();
+                GameObject target = Find(words[1], output);
+                Button button = target == null ? null : target.GetComponent<Button>();
                 if (button == null) output.WriteLine("no button " + words[1]);
                 else button.Press();
                 Engine.Step(Scenes.FrameTime);
