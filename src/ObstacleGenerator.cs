@@ -232,6 +232,8 @@ public class ObstacleGenerator : MonoBehaviour
         DrawCoordinatesAndSetSpawnY();
         item = Instantiate(unlockingItemsSet[Random.Range(0, unlockingItemsSet.Length)],
                     new Vector3(GameController.Static.lanePositions[itemY], spawnY, obstaclesDistance + (currentIndex - itemX) * rowWidth + rowWidth / 2), Quaternion.identity) as GameObject;
+        // The laid copy reads the key its own tryToUnlock writes: once its character is unlocked, it goes.
+        if (!item.GetComponent<characterunblockingItem>().isSpawnable()) Destroy(item);
         generateAllItems -= GenerateUnlockingItem;
         Debug.Log(" UNLOCKING ITEM GENERATED " + (obstaclesDistance + (currentIndex - itemX) * rowWidth + rowWidth / 2));
     }

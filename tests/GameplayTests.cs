@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Soomla.Store;
 using UnityEngine;
@@ -58,6 +59,16 @@ public class GameplayTests : Harness
         Assert.Equal(1, PlayerPrefs.GetInt("isPlayer1Purchased", 0));
         Assert.Equal(1f, Task("unlock_3_new_characters").Progress.x);
         Assert.Equal(1, Unlocks());
+        // From then on her item is no longer laid, while the other characters' items still are.
+        var seen = new HashSet<GameObject>(Laid("HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem"));
+        var laid = new List<string>();
+        for (int i = 0; i < 40; i++)
+        {
+            Do("wait 1");
+            laid.AddRange(Laid("HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem").Where(seen.Add).Select(g => g.name));
+        }
+        Assert.DoesNotContain("HugeSwigItem(Clone)", laid);
+        Assert.NotEmpty(laid);
         NoErrors();
     }
 
