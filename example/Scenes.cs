@@ -21,6 +21,7 @@ public static class Scenes
         Engine.Reset();
         Panels.Clear();
         Engine.SceneBuilder = Build;
+        Engine.Frame = View;
         Engine.Levels = new[] { "loading", "menu", "facebook" };
         Engine.LoadScene(scene);
         Engine.Step(FrameTime);
@@ -97,6 +98,22 @@ public static class Scenes
         go.AddComponent<Collider>();
         go.tag = tag;
         return go;
+    }
+
+    /// <summary>What the camera sees, reported each frame for the world (what is laid, and the starting
+    /// world): an object comes into view when it is less than 60 ahead of the player, and leaves it
+    /// once it is behind the camera, 6 behind the player.</summary>
+    static void View()
+    {
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        if (player == null) return;
+        float z = player.transform.position.z;
+        foreach (GameObject go in Engine.SceneObjects.Where(g => g.name.EndsWith("(Clone)") || g.name == "StartingWorld"))
+        {
+            float at = go.transform.position.z;
+            if (at < z - 6f) Engine.See(go, false);
+            else if (at < z + 60f) Engine.See(go, true);
+        }
     }
 
     // ---- what every scene has ----
@@ -328,6 +345,7 @@ public static class Scenes
         GameObject player = Solid(Obj("Player"), "Player");
         PlayerController playerController = player.AddComponent<PlayerController>();
         GameObject startingWorld = Obj("StartingWorld");
+        startingWorld.AddComponent<Destroyer>();
 
         // The game controller and what it lays: coins, items, letters, shurikens, debris.
         GameObject controllerObject = Obj("GameController");

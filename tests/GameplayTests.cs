@@ -335,9 +335,11 @@ public class GameplayTests : Harness
     {
         Start("gameplay");
         Do("wait 1");
+        Assert.NotNull(Find("StartingWorld")); // passed at once, it goes 3 s after it left the view
         Vector3 camera = Find("CameraTarget").transform.localPosition;
         Assert.InRange(camera.magnitude, 1.9f, 2.3f); // 2 units a second towards its place
         Do("wait 13");
+        Assert.Null(Find("StartingWorld"));
         Assert.Equal(new Vector3(0f, 3f, -6f), Find("CameraTarget").transform.localPosition);
         // The fires of an obstacle at z 335 light when the player is 20 units from it.
         Assert.Null(Find("Fire1"));
@@ -359,6 +361,29 @@ public class GameplayTests : Harness
         float wheels = Find("Wheels").transform.localRotation.eulerAngles.z;
         Do("wait 0.1");
         Assert.Equal((wheels + 50f) % 360f, Find("Wheels").transform.localRotation.eulerAngles.z, 1);
+        NoErrors();
+    }
+
+    [Fact]
+    public void MovingObstaclesComeAtThePlayerOnlyOnceInView()
+    {
+        Start("gameplay");
+        Do("wait 13");
+        GameObject obstacle = Laid("Obstacle6").OrderBy(g => g.transform.position.z).Last();
+        Do("wait 2");
+        Assert.Equal(395f, obstacle.transform.position.z); // laid there, over 60 ahead: not seen yet
+        Assert.True(395f - PlayerController.thisPosition.z > 60f);
+        Do("wait 1.5");
+        float z = obstacle.transform.position.z;
+        Assert.True(z < 395f);
+        Do("wait 1");
+        Assert.Equal(z - 6f, obstacle.transform.position.z, 1);
+
+        Do("wait 9"); // a cart at z 635, in view
+        GameObject cart = Laid("Obstacle7").Single();
+        z = cart.transform.position.z;
+        Do("wait 1");
+        Assert.Equal(z - 20f, cart.transform.position.z, 1);
         NoErrors();
     }
 

@@ -1,8 +1,8 @@
 // Stand-in for the engine's player loop and scene management. This class is the stand-in's own
 // (the engine has no such API): the host builds scenes through it, runs frames of a given length
-// and reports contacts (there is no physics). Awake/OnEnable/Start/Update/OnDisable,
-// OnTriggerEnter and invoked methods are found by name, private and inherited ones too, as the
-// engine finds them.
+// and reports contacts (there is no physics) and what the camera sees (there is no renderer).
+// Awake/OnEnable/Start/Update/OnDisable, OnTriggerEnter, OnBecameVisible/OnBecameInvisible and
+// invoked methods are found by name, private and inherited ones too, as the engine finds them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,6 +30,8 @@ namespace UnityEngine
 
         /// <summary>Builds the named scene: the host's part, since scenes are not written here.</summary>
         public static Action<string> SceneBuilder;
+        /// <summary>The host's part of each frame, after the scripts': it reports what the camera sees.</summary>
+        public static Action Frame;
         /// <summary>Scene names by build index, for loads by index.</summary>
         public static string[] Levels = new string[0];
         public static string CurrentScene { get; private set; }
@@ -110,6 +112,7 @@ namespace UnityEngine
                 destroys.Remove(d);
                 DestroyNow(d.Key);
             }
+            if (Frame != null) Frame();
             Input.EndFrame();
 
             if (pendingScene != null)
@@ -128,6 +131,15 @@ namespace UnityEngine
             if (ca == null || cb == null || !a.Live || !b.Live) return;
             foreach (Component c in a.components.ToList()) Call(c, "OnTriggerEnter", false, cb);
             foreach (Component c in b.components.ToList()) Call(c, "OnTriggerEnter", false, ca);
+        }
+
+        /// <summary>The host reports that a scene object came into the camera's view or left it: on a
+        /// change, its components get OnBecameVisible or OnBecameInvisible.</summary>
+        public static void See(GameObject go, bool visible)
+        {
+            if (!go.Live || go.visible == visible) return;
+            go.visible = visible;
+            foreach (Component c in go.components.ToList()) Call(c, visible ? "OnBecameVisible" : "OnBecameInvisible", false);
         }
 
         /// <summary>Runs frames of frameTime until the given seconds have passed.</summary>

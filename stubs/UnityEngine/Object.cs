@@ -59,7 +59,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool isPrefab, keptOnLoad;
+        internal bool isPrefab, keptOnLoad, visible;
         bool active = true;
 
         public Transform transform { get; internal set; }
