@@ -60,12 +60,13 @@ public class GameplayTests : Harness
         Assert.Equal(1f, Task("unlock_3_new_characters").Progress.x);
         Assert.Equal(1, Unlocks());
         // From then on her item is no longer laid, while the other characters' items still are.
-        var seen = new HashSet<GameObject>(Laid("HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem"));
+        string[] unlocking = { "HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem" };
+        var seen = new HashSet<GameObject>(Laid(unlocking));
         var laid = new List<string>();
         for (int i = 0; i < 40; i++)
         {
             Do("wait 1");
-            laid.AddRange(Laid("HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem").Where(seen.Add).Select(g => g.name));
+            laid.AddRange(Laid(unlocking).Where(seen.Add).Select(g => g.name));
         }
         Assert.DoesNotContain("HugeSwigItem(Clone)", laid);
         Assert.NotEmpty(laid);
