@@ -179,7 +179,7 @@ public class AllMissions : MonoBehaviour {
 					new DestroySomethingXTimes(AchievementManager.GetAchievement("destroy_15_pots"), MissionActionType.POT_DESTROYED));
 				//28
 				allMissions[27] = new SingleMission(
-					new SingleRunAchievement<CollectXCoins>(AchievementManager.GetAchievement("collect_200_coins_in_one_run")),
+					new SingleRunAchievement<CollectXCoins>(AchievementManager.GetAchievement("collect_200_coins_in_one_run_1")),
 					new SingleRunAchievement<ThrowXShurrikens>(AchievementManager.GetAchievement("throw_150_shurrikens_in_one_run")), 
 					new ScoreXPointsWithoutCoins(AchievementManager.GetAchievement("score_6500_points_with_no_coins"), 200000));
 				//29

@@ -42,9 +42,9 @@ public class DailyChallenge : MonoBehaviour
         int[] prevIndexes;
         int newIndex;
         prevIndexes = PlayerPrefsX.GetIntArray("Previous daily challenge indexes", -1, 1);
-        // Either branch runs the same random pick; the do-while retries while the pick is already
-        // in the history.
-        if (prevIndexes[0] != -1 || prevIndexes.Length == words.Length)
+        // With no history, or every word used, the history starts again; else the do-while retries
+        // while the pick is already in the history.
+        if (prevIndexes[0] == -1 || prevIndexes.Length == words.Length)
         {
             prevIndexes = new int[1];
             newIndex = UnityEngine.Random.Range(0, words.Length);
@@ -53,8 +53,9 @@ public class DailyChallenge : MonoBehaviour
         }
         else
         {
-            // The new array has one slot more than the history, and only its last slot is written.
+            // The new array holds the history and, in one slot more, the new index.
             int[] array = new int[prevIndexes.Length + 1];
+            prevIndexes.CopyTo(array, 0);
             do
                 newIndex = UnityEngine.Random.Range(0, words.Length);
             while (Array.Exists(prevIndexes, element => element == newIndex)); // check if the same
@@ -187,6 +188,7 @@ public class DailyChallenge : MonoBehaviour
     {
         PlayerPrefs.SetInt("Last Day Rewarded", lastDayRewarded);
         PlayerPrefs.SetInt("Was Rewarded Today", 1);
+        wasRewardedToday = true;
     }
 
     void GiveBonus()

@@ -55,8 +55,7 @@ public class DisplayBanner : MonoBehaviour
     }
 
     /// <summary>
-    /// After this the banner is destroyed but the field still points at it, so ShowBanner calls
-    /// Show on it instead of requesting a new one.
+    /// After this the field is cleared, so ShowBanner requests a new banner.
     /// </summary>
     public void HideAndDestroyBanner()
     {
@@ -64,6 +63,7 @@ public class DisplayBanner : MonoBehaviour
         {
             bannerView.Hide();
             bannerView.Destroy();
+            bannerView = null;
         }
     }
 

@@ -85,20 +85,19 @@ public class HiddenAchievements : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // TimeSpan.Hours is the hours component only, from 0 to 23, so after 24 hours the checks
-        // see small values again.
+        // TotalHours, as the hours component alone runs from 0 to 23.
         TimeSpan playingTime = DateTime.Now.Subtract(startPlaying);
 
         // Runs every frame, so while an achievement stays locked the popup is reshown each frame
         // until GiveReward unlocks it.
-        if(playingTime.Hours >= 5 && hiddenAchievements[0].IsLocked)
+        if(playingTime.TotalHours >= 5 && hiddenAchievements[0].IsLocked)
         {
             achievementType = HiddenAchievementsTypes.PLAYING_5_HOURS;
             AssignMessageToPopUp(messages[0]);
             popUp.SetActive(true);   
             achievementIndex = 0;          
         }
-        else if (playingTime.Hours >= 12 && hiddenAchievements[1].IsLocked)
+        else if (playingTime.TotalHours >= 12 && hiddenAchievements[1].IsLocked)
         {
             achievementType = HiddenAchievementsTypes.PLAYING_12_HOURS;
             AssignMessageToPopUp(messages[1]);

@@ -28,7 +28,7 @@ public class NewBehaviourScript : MonoBehaviour {
         }
         else if(!isMove && isdd)
         {
-			transform.Translate(new Vector3(1 * Time.deltaTime, 0)); 
+			transform.Translate(new Vector3(-1 * Time.deltaTime, 0)); 
         }
     }
 }

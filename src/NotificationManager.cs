@@ -23,8 +23,8 @@ public class NotificationManager  : MonoBehaviour {
                 Debug.Log(i);
             }
             string lastMessage = messages[UnityEngine.Random.Range(0, messages.Length)];
-            // ID 999 is kept apart from 0 to 8; starting at day 30, it repeats every 7 days.
-            LocalNotification.SendRepeatingNotification(999, 30 * secondsPerDay, 7 * secondsPerDay, "Ninja Runner", lastMessage, new Color32(0xff, 68, 68, 255), true, true, true, "");
+            // ID 999 is kept apart from 0 to 8; starting a week after the day-30 one, it repeats every 7 days.
+            LocalNotification.SendRepeatingNotification(999, 37 * secondsPerDay, 7 * secondsPerDay, "Ninja Runner", lastMessage, new Color32(0xff, 68, 68, 255), true, true, true, "");
             PlayerPrefs.SetInt("NotificationsAlreadyInitialized", 1);
         }
 	}

@@ -159,23 +159,28 @@ public class ObstacleGenerator : MonoBehaviour
     private void GenerateItems()
     {
         // The else-if chain queues at most one item kind per call, with start-ups taking priority.
+        // A kind already queued is removed before it is added, so it stays queued once.
         // Each frequency must be nonzero, or the modulo throws.
         if (generationCounter % startUpsFrequency == 0)
         {
+            generateAllItems -= GenerateStartUp;
             generateAllItems += GenerateStartUp;
             Debug.Log(" START UP ADDED");
         }
         else if (generationCounter % unlockingItemsFrequency == 0)
         {
+            generateAllItems -= GenerateUnlockingItem;
             generateAllItems += GenerateUnlockingItem;
             Debug.Log(" UNLOCKING ITEM  ADDED");
         }
         else if (generationCounter % lettersFrequency == 0)
         {
+            generateAllItems -= GenerateLetter;
             generateAllItems += GenerateLetter;
         }
         else if (generationCounter % powerUpsFrequency == 0)
         {
+            generateAllItems -= GeneratePowerUp;
             generateAllItems += GeneratePowerUp;
             Debug.Log(" POWER UP ADDED");
         }
@@ -240,14 +245,14 @@ public class ObstacleGenerator : MonoBehaviour
 
     private void GenerateLetter()
     {
-        DrawCoordinatesAndSetSpawnY();
         char[] lettersToCollectArray = DailyChallenge.lettersToCollect.ToArray();
         char[] lettersCollectedArray = DailyChallenge.lettersCollected.ToArray();
         // One-shot like the other items, also once every letter is collected: then no letter
-        // spawns, though the drawn cell is still marked.
+        // spawns and no cell is marked.
         generateAllItems -= GenerateLetter;
         if (lettersToCollectArray.Length != lettersCollectedArray.Length)
         {
+            DrawCoordinatesAndSetSpawnY();
             char c = lettersToCollectArray[lettersCollectedArray.Length];
             Debug.Log("litera do wyswietlenia: " + c);
             // 97 is 'a' in ASCII, so lettersSet must be ordered from 'a' at index 0.
@@ -356,8 +361,8 @@ public class ObstacleGenerator : MonoBehaviour
     private void InstantiateCoins(int numberOfTyle, int y, float z)
     {
         int numberOfCoins = 0;
-        // timeOfGame grows only by the frame time of each coin spawn, not by elapsed play time.
-        timeOfGame += Time.deltaTime;
+        // timeOfGame is the play time since the scene loaded.
+        timeOfGame = Time.timeSinceLevelLoad;
         // Chances below 30 become 0 and are capped at 50. Green starts at timeOfGame 20 and caps
         // near 33.3; red starts at 30 and caps at 50.
         greenCoinsProbability = 1.5f*timeOfGame;

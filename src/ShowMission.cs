@@ -34,7 +34,7 @@ public class ShowMission : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Ticks are switched off here because SetGUI only switches them on.
+	/// Ticks are switched off and locks back on here because SetGUI only switches ticks on and locks off.
 	/// </summary>
 	public void GetRewarded(){
 		AllMissions.currentMission.GetRewarded();
@@ -86,6 +86,7 @@ public class ShowMission : MonoBehaviour {
 	void DisableTicks(){
 		for(int i = 0; i < 3; i++){
 			ticks[i].SetActive(false);
+			darkBG[i].SetActive(true);
 		}
 	}
 	// Update is called once per frame

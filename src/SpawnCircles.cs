@@ -54,7 +54,7 @@ public class SpawnCircles : MonoBehaviour {
 				x = Random.Range (-spawningArea.rect.width / 2, spawningArea.rect.width / 2);
 				y = Random.Range (-spawningArea.rect.height / 2, spawningArea.rect.height / 2);
 
-			} while(Vector3.Distance( tmp, new Vector3(x,y,tmp.z)) < 150);
+			} while(Vector3.Distance( tmp, circle.transform.position + new Vector3(x,y,0)) < 150);
 
 			circle.transform.position += new Vector3 (x, y, 0);
 			loadingCircle.Reset ();

@@ -16,11 +16,11 @@ public class GameplayTests : Harness
         Level(30); // "pick up a huge swig"
         Do("wait 10");
         Assert.Contains(Engine.SceneObjects, g => g.name == "HugeSwigItem(Clone)" && g.transform.position.z > PlayerController.thisPosition.z);
-        int laid = Laid("HugeSwigItem", "HeadStartItem").Length;
-        Do("touch HugeSwigItem(Clone)", "touch HeadStartItem(Clone)");
-        Assert.Equal(laid - 2, Laid("HugeSwigItem", "HeadStartItem").Length);
+        int laid = Laid("HugeSwigItem", "MultiplierItem").Length;
+        Do("touch HugeSwigItem(Clone)", "touch MultiplierItem(Clone)");
+        Assert.Equal(laid - 2, Laid("HugeSwigItem", "MultiplierItem").Length);
         Assert.Equal(1, Balance("huge_swig"));
-        Assert.Equal(1, Balance("head_start"));
+        Assert.Equal(1, Balance("multiplier"));
         Assert.False(Task("pick_up_1_huge_swig").IsLocked);
         Assert.Equal(0, PlayerPrefs.GetInt("isPlayer1Purchased", 0)); // 30 unlock Sloopy
         NoErrors();
@@ -33,11 +33,12 @@ public class GameplayTests : Harness
         Do("wait 10");
         // Eleven lay calls (0.1 s, then every second), one item kind each at most: a start-up on
         // the 7th, unlocking items on the 5th and 10th, letters on the 3rd, 6th and 9th, power-ups
-        // on the 2nd, 4th and 8th.
+        // on the 2nd, 4th and 8th. Batches are laid on the 1st, 4th, 7th and 10th, each with one
+        // of a kind: the power-ups of the 2nd and 4th make one.
         Assert.Single(Laid("HeadStartItem", "MultiplierItem"));
         Assert.Equal(2, Laid("HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem").Length);
         Assert.Equal(3, Laid("Letter_").Length);
-        Assert.Equal(3, Laid("MagnetPowerUp", "ShieldPowerUp", "ForceFieldPowerUp").Length);
+        Assert.Equal(2, Laid("MagnetPowerUp", "ShieldPowerUp", "ForceFieldPowerUp").Length);
         // Each in a lane, in the middle of a row after the first batch (which ends at z 200).
         Assert.All(Laid("HeadStartItem", "MultiplierItem", "HugeSwigItem", "DoubleBurgerItem", "ChocolateDonutItem", "PizzaItem", "Letter_", "MagnetPowerUp", "ShieldPowerUp", "ForceFieldPowerUp"), g =>
         {
@@ -358,7 +359,7 @@ public class GameplayTests : Harness
         Do("wait 1.1");
         Assert.DoesNotContain(Engine.SceneObjects, g => g.name.StartsWith("Burning"));
 
-        Do("wait 8"); // a cart at z 635
+        Until(() => Find("Wheels") != null, 100, "a cart");
         float wheels = Find("Wheels").transform.localRotation.eulerAngles.z;
         Do("wait 0.1");
         Assert.Equal((wheels + 50f) % 360f, Find("Wheels").transform.localRotation.eulerAngles.z, 1);
@@ -380,7 +381,7 @@ public class GameplayTests : Harness
         Do("wait 1");
         Assert.Equal(z - 6f, obstacle.transform.position.z, 1);
 
-        Do("wait 9"); // a cart at z 635, in view
+        Until(() => Laid("Obstacle7").Any(g => g.transform.position.z - PlayerController.thisPosition.z < 50f), 100, "a cart in view");
         GameObject cart = Laid("Obstacle7").Single();
         z = cart.transform.position.z;
         Do("wait 1");

@@ -62,6 +62,12 @@ public abstract class Harness
         foreach (string c in commands) Commands.Run(c, Output);
     }
 
+    protected static void Until(Func<bool> done, float seconds, string what)
+    {
+        for (float t = 0; t < seconds && !done(); t += Scenes.FrameTime) Engine.Step(Scenes.FrameTime);
+        Assert.True(done(), "waited in vain for " + what);
+    }
+
     protected static GameObject Find(string name)
     {
         return Engine.SceneObjects.FirstOrDefault(g => g.name == name);

@@ -294,7 +294,7 @@ public class MenuTests : Harness
         Assert.NotNull(DisplayBanner.interstitial.LastRequest);
         Assert.Equal(10, LocalNotification.Scheduled.Count);
         Assert.StartsWith("id 8: in " + 30 * 86400 + " s: ", LocalNotification.Scheduled[8]);
-        Assert.StartsWith("id 999: in " + 30 * 86400 + " s, every " + 7 * 86400 + " s: ", LocalNotification.Scheduled[9]);
+        Assert.StartsWith("id 999: in " + 37 * 86400 + " s, every " + 7 * 86400 + " s: ", LocalNotification.Scheduled[9]);
 
         Do("click ShowAd");
         Do("call Missions GetRewarded");
@@ -320,6 +320,8 @@ public class MenuTests : Harness
         Assert.Null(Find("InfoPanel"));
         Do("click HideBanner");
         Assert.False(banner.IsShown);
+        Do("click ShowBanner");
+        Assert.NotSame(banner, DisplayBanner.bannerView);
         NoErrors();
     }
 

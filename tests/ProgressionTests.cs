@@ -1,6 +1,5 @@
 // Jobs 6 (boss battle), 7 (daily word challenge) and 8 (missions): one test through the scene
 // for each, then the rules they rest on.
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -97,6 +96,8 @@ public class ProgressionTests : Harness
         string first = TextOf("Word");
         CollectLetters(5);
         Assert.Equal(500, Balance("currency_coin"));
+        Do("call DailyChallenge CheckForBonus");
+        Assert.Equal(500, Balance("currency_coin"));
 
         // The same day again: the word done, one tick, the time to midnight, and no second reward.
         Relaunch("gameplay");
@@ -177,6 +178,7 @@ public class ProgressionTests : Harness
         Assert.Equal("Collect 50 coins", TextOf("Task1"));
         Assert.Equal("0/50", TextOf("TaskProgress1"));
         Assert.Null(Find("TaskTick1"));
+        Assert.NotNull(Find("TaskDark1"));
         Assert.Null(Find("GetReward"));
         Assert.Contains("Missions/Level up//0", GoogleAnalyticsV4.LoggedEvents);
 
@@ -205,6 +207,13 @@ public class ProgressionTests : Harness
         EndRun();
         Assert.Equal(new[] { true, false, false }, AllMissions.currentMission.GetFinished());
         Assert.Equal(new Vector2(50, 50), AllMissions.currentMission.GetProgresses()[0]);
+
+        // Levels 21 and 28 both ask for 200 coins in one run, each as its own task.
+        Level(21);
+        AllMissions.currentMission.CheckAchievements(MissionActionType.COIN_COLLECTED, 200);
+        Assert.True(AllMissions.currentMission.GetFinished()[1]);
+        Level(28);
+        Assert.False(AllMissions.currentMission.GetFinished()[0]);
         NoErrors();
     }
 
@@ -256,12 +265,6 @@ public class ProgressionTests : Harness
     }
 
     // ---- helpers ----
-
-    void Until(Func<bool> done, float seconds, string what)
-    {
-        for (float t = 0; t < seconds && !done(); t += Scenes.FrameTime) Engine.Step(Scenes.FrameTime);
-        Assert.True(done(), "waited in vain for " + what);
-    }
 
 
     /// <summary>Touches each next letter of the word once it is laid.</summary>

@@ -73,6 +73,7 @@ namespace UnityEngine
             foreach (GameObject go in objects.ToList())
                 if (go.transform.parent == null && !go.keptOnLoad) DestroyNow(go);
             CurrentScene = name;
+            Time.timeSinceLevelLoad = 0f;
             Build(() => SceneBuilder(name));
         }
 
@@ -83,6 +84,7 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
+            Time.timeSinceLevelLoad += deltaTime;
 
             foreach (PendingInvoke inv in invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ThenBy(i => i.order).ToList())
             {

@@ -10,6 +10,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
+        public static float timeSinceLevelLoad { get; internal set; }
     }
 
     public static class Random
