@@ -88,8 +88,7 @@ public class GameplayTests : Harness
         PlayerPrefs.SetInt("isPlayer1Purchased", 1); // unlocked by her items
         ToGameplay("Next");
         Level(7); // "throw 50 shurikens"
-        for (int i = 0; i < 60 && Fires() == 0; i++) Do("wait 1");
-        Assert.True(Fires() > 0);
+        Until(() => Fires() > 0, 60, "a fire");
         Do("click Throw");
         Assert.Equal(1f, Task("throw_50_shurrikens").Progress.x);
         Assert.Equal(0, Fires());
@@ -202,7 +201,7 @@ public class GameplayTests : Harness
         Assert.True(player.isFlyModeIndicator);
         Assert.DoesNotContain(Laid("Obstacle"), g => g.transform.position.z > before);
 
-        for (int i = 0; i < 100 && player.isFlyModeIndicator; i++) Do("wait 0.05");
+        Until(() => !player.isFlyModeIndicator, 5, "the landing");
         float landed = PlayerController.thisPosition.z;
         Do("wait 2");
         Assert.Equal(0f, PlayerController.thisPosition.y);
