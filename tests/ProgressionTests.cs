@@ -266,7 +266,6 @@ public class ProgressionTests : Harness
 
     // ---- helpers ----
 
-
     /// <summary>Touches each next letter of the word once it is laid.</summary>
     void CollectLetters(int count)
     {
