@@ -141,8 +141,7 @@ public class GameController : MonoBehaviour
 
     public void GenerateWeapon()
     {
-        GameObject clone;
-        clone = Instantiate(shuriken, new Vector3(PlayerController.thisPosition.x, PlayerController.thisPosition.y + 0.07f, PlayerController.thisPosition.z + 1.5f), shuriken.transform.rotation) as GameObject;
+        Instantiate(shuriken, new Vector3(PlayerController.thisPosition.x, PlayerController.thisPosition.y + 0.07f, PlayerController.thisPosition.z + 1.5f), shuriken.transform.rotation);
         if (isFireDestroyer)
         {
             // Destroys every object tagged Fire in the scene, not only nearby ones.
@@ -184,12 +183,11 @@ public class GameController : MonoBehaviour
 
                 // Maps a lowercase letter to its prefab slot, for example 'c' gives 99 - 97 = 2,
                 // so letters[2]. The letter must be in 'a'..'z' and the array must cover it.
-                int id = ((int)c) - ((int)'a');
-                GameObject clone;
+                int id = c - 'a';
                 // Each spawn is placed 200 units further ahead than the last: z+200, then z+400,
                 // and so on.
                 Vector3 position = new Vector3(PlayerController.thisPosition.x, 2f, PlayerController.thisPosition.z + 200 * newLetter);
-                clone = Instantiate(letters[id], position, Quaternion.identity) as GameObject;
+                Instantiate(letters[id], position, Quaternion.identity);
 
                 newLetter++;
 
@@ -205,9 +203,9 @@ public class GameController : MonoBehaviour
 
         // Subtracting 32 turns an ASCII lowercase letter into uppercase, for example 'c' (99)
         // becomes 'C' (67). This throws if every letter is already collected.
-        int dd = ((int) letter [letterCollected.Length]) - 32;
-		Debug.Log ("DODAJE "+(Char)dd);
-        DailyChallenge.Static.RefreshDailyChallenge((Char) dd);
+        int upperCaseLetter = letter [letterCollected.Length] - 32;
+		Debug.Log ("DODAJE "+(Char)upperCaseLetter);
+        DailyChallenge.Static.RefreshDailyChallenge((Char) upperCaseLetter);
         DailyChallenge.Static.CheckForBonus();
     }
 
@@ -216,13 +214,12 @@ public class GameController : MonoBehaviour
 
     public void GenerateInnerCoin(Vector3 position, int probability)
     {
-        GameObject clone;
         // The int Range excludes its upper bound, so the roll is 0..100. For example, probability
         // 30 spawns a coin on 30 of 101 rolls, and 0 never does.
         int randProbability = UnityEngine.Random.Range(0, 101);
         if (randProbability < probability)
         {
-            clone = Instantiate(coin, new Vector3(position.x, 1.2f, position.z), Quaternion.identity) as GameObject;
+            Instantiate(coin, new Vector3(position.x, 1.2f, position.z), Quaternion.identity);
         }
 
     }
@@ -243,7 +240,7 @@ public class GameController : MonoBehaviour
             AllMissions.currentMission.CheckAchievements(MissionActionType.BARREL_DESTROYED, 0);
 		}
         // Random.Range(2, 7) gives 2..6, so the debris turns 20 to 60 degrees.
-        barrel.transform.Rotate(0f, (float)(UnityEngine.Random.Range(2, 7) * 10), 0f);
+        barrel.transform.Rotate(0f, UnityEngine.Random.Range(2, 7) * 10, 0f);
         Destroy(barrel, 1f);
     }
 
@@ -289,10 +286,9 @@ public class GameController : MonoBehaviour
     public void createFlyCoinGroup()
     {
         Debug.Log("Generate Coins At fly Mode");
-        GameObject clone;
         // Every group lands 120 units ahead of where the player is when that invoke fires.
         Vector3 position = new Vector3(0.08f, 21f, PlayerController.thisPosition.z + 30 * newCoins_Fly);
-        clone = Instantiate(coins_FlyMode[(UnityEngine.Random.Range(0, coins_FlyMode.Length))], position, Quaternion.identity) as GameObject;
+        GameObject clone = Instantiate(coins_FlyMode[UnityEngine.Random.Range(0, coins_FlyMode.Length)], position, Quaternion.identity) as GameObject;
         flycoins.Add(clone);
     }
 

@@ -1,11 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Each click toggles isMove; isdd stays false until the first click, so nothing moves before it.
+/// Each click toggles isMove; wasClicked stays false until the first click, so nothing moves
+/// before it.
 /// </summary>
 public class NewBehaviourScript : MonoBehaviour {
 
-    private bool isdd;
+    private bool wasClicked;
     private bool isMove = true;
 
     // Use this for initialization
@@ -18,15 +19,15 @@ public class NewBehaviourScript : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.Mouse0))
         {
             isMove = !isMove;
-            isdd = true;
+            wasClicked = true;
         }
 
-        if (isMove && isdd)
+        if (isMove && wasClicked)
         {
 
 			transform.Translate(new Vector3(1 * Time.deltaTime, 0)); 
         }
-        else if(!isMove && isdd)
+        else if(!isMove && wasClicked)
         {
 			transform.Translate(new Vector3(-1 * Time.deltaTime, 0)); 
         }
