@@ -19,8 +19,7 @@ public class CheckDailyBonuses : MonoBehaviour
         if (!String.IsNullOrEmpty(PlayerPrefs.GetString("lastDatePlayed", String.Empty)))
         {
             currentDate = System.DateTime.Now;
-            long temp = Convert.ToInt64(PlayerPrefs.GetString("lastDatePlayed"));
-            previousDate = DateTime.FromBinary(temp);
+            previousDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("lastDatePlayed")));
             TimeSpan difference = currentDate.Subtract(previousDate);
             // Comparing only the day of the month catches a new day less than 24 hours later, e.g.
             // 23:00 then 01:00; Days alone would be 0.

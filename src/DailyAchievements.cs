@@ -60,9 +60,9 @@ public class DailyAchievements : MonoBehaviour
 		Debug.Log ("adahsdsgdhjdgajkdadad"+isDifferentDay);
 		if (isDifferentDay) 
 		{
-			foreach (var temp in allDailyAchievements) 
+			foreach (var achievement in allDailyAchievements) 
 			{
-				temp.LockAchievement ();
+				achievement.LockAchievement ();
 			}
 		}
 	}
@@ -87,8 +87,8 @@ public class DailyAchievements : MonoBehaviour
 
 	public void CheckAchievements(DailyAchievementActionType actionType) 
 	{
-		foreach (var temp in allDailyAchievements) {
-			temp.CheckAchievement (actionType);
+		foreach (var achievement in allDailyAchievements) {
+			achievement.CheckAchievement (actionType);
 		}
 	}
 
@@ -108,18 +108,18 @@ public class DailyAchievements : MonoBehaviour
 
 	void CreateListItemAchievements(string name , string reward , bool isCompleted)
 	{
-		ListItemAchievements temp = Instantiate(itemAchievementsPref);
-		temp.AssignValues(name,reward,isCompleted);
-		temp.transform.SetParent(listAchievementsContainer.transform,false);
-		listAchievements.Add(temp);
+		ListItemAchievements item = Instantiate(itemAchievementsPref);
+		item.AssignValues(name,reward,isCompleted);
+		item.transform.SetParent(listAchievementsContainer.transform,false);
+		listAchievements.Add(item);
 	}
 
 
 	public void LoadList()
 	{
-		foreach(var temp in allDailyAchievements)
+		foreach(var achievement in allDailyAchievements)
 		{
-			CreateListItemAchievements(temp.GetName(),temp.reward,temp.IsFinished());
+			CreateListItemAchievements(achievement.GetName(),achievement.reward,achievement.IsFinished());
 		}
 	}
 

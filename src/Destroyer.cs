@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Destroyer : MonoBehaviour {
 	
-	bool isObjDestoy;
+	bool wasSeen;
 	void OnBecameInvisible()
 	{
 		// Only destroy after the object was seen once, so spawned-offscreen objects survive.
-		if(isObjDestoy){
+		if(wasSeen){
 		Destroy(this.gameObject,3);
 		}
 	}
 	void OnBecameVisible()
 	{
-		isObjDestoy=true;
+		wasSeen=true;
 	}
 }

@@ -18,19 +18,17 @@ public class FXManager : MonoBehaviour {
 	}
 
 	public void Explode (){
-		GameObject tmp = explosions [Random.Range (0, explosions.Length)];
-		tmp.SetActive (true);
-		ParticleSystem tmpSys = tmp.GetComponent<ParticleSystem> ();
-		tmpSys.Play ();
+		GameObject explosion = explosions [Random.Range (0, explosions.Length)];
+		explosion.SetActive (true);
+		explosion.GetComponent<ParticleSystem> ().Play ();
 	}
 
 	public void Burn (){
-		GameObject tmp = fires [Random.Range (0, fires.Length)];
-		tmp.SetActive (true);
+		GameObject fire = fires [Random.Range (0, fires.Length)];
+		fire.SetActive (true);
 		// Only the latest fire is remembered, and HideParticles turns that one off after 1 second.
-		fireToPutDown = tmp;
-		ParticleSystem tmpSys = tmp.GetComponent<ParticleSystem> ();
-		tmpSys.Play ();
+		fireToPutDown = fire;
+		fire.GetComponent<ParticleSystem> ().Play ();
 		Invoke ("HideParticles", 1);
 
 	}

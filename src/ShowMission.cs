@@ -54,11 +54,11 @@ public class ShowMission : MonoBehaviour {
 			progressBars[i].fillAmount = 0.0f;
 			achievements[i].text = AllMissions.currentMission.GetNames()[i];
 
-			Vector2 vector = AllMissions.currentMission.GetProgresses()[i];
+			Vector2 progress = AllMissions.currentMission.GetProgresses()[i];
 			//if its incremental - show  x/y, otherwise do nothing
-			if(vector.y != 0.0f){
-				progresses[i].text = vector.x + "/" + vector.y;
-				progressBars[i].fillAmount = vector.x / vector.y;
+			if(progress.y != 0.0f){
+				progresses[i].text = progress.x + "/" + progress.y;
+				progressBars[i].fillAmount = progress.x / progress.y;
 			}
 
 			bool finished = AllMissions.currentMission.GetFinished()[i];

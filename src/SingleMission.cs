@@ -17,9 +17,9 @@ public class SingleMission {
 
 	public void CheckAchievements(MissionActionType actionType, int additionalData = 0, string additionalString = null){
 		Debug.Log ("jestem w CheckAchievements");
-		foreach (SingleAchievement mission in achievementsArray) {
+		foreach (SingleAchievement task in achievementsArray) {
 			// additionalString is not passed on, so tasks see only the action type and the number.
-			mission.CheckAchievement(actionType, additionalData);
+			task.CheckAchievement(actionType, additionalData);
 		}
 	}
 

@@ -46,7 +46,7 @@ public class SpawnCircles : MonoBehaviour {
 				hitOrMissAnimator.SetTrigger (BossSystemManager.HitOrMiss);
 				CheckMisses ();
 			}
-			Vector3 tmp = circle.transform.position;
+			Vector3 lastPosition = circle.transform.position;
 			// x and y hold the offset from the circle's home spot, so Reset can undo it.
 			circle.transform.position -= new Vector3 (x, y, 0);
 
@@ -54,7 +54,7 @@ public class SpawnCircles : MonoBehaviour {
 				x = Random.Range (-spawningArea.rect.width / 2, spawningArea.rect.width / 2);
 				y = Random.Range (-spawningArea.rect.height / 2, spawningArea.rect.height / 2);
 
-			} while(Vector3.Distance( tmp, circle.transform.position + new Vector3(x,y,0)) < 150);
+			} while(Vector3.Distance( lastPosition, circle.transform.position + new Vector3(x,y,0)) < 150);
 
 			circle.transform.position += new Vector3 (x, y, 0);
 			loadingCircle.Reset ();
