@@ -39,9 +39,8 @@ public class DailyChallenge : MonoBehaviour
     /// </summary>
     int DrawWordIndex()
     {
-        int[] prevIndexes;
         int newIndex;
-        prevIndexes = PlayerPrefsX.GetIntArray("Previous daily challenge indexes", -1, 1);
+        int[] prevIndexes = PlayerPrefsX.GetIntArray("Previous daily challenge indexes", -1, 1);
         // With no history, or every word used, the history starts again; else the do-while retries
         // while the pick is already in the history.
         if (prevIndexes[0] == -1 || prevIndexes.Length == words.Length)
@@ -301,14 +300,11 @@ public class DailyChallenge : MonoBehaviour
     {
         lettersCollected = new List<char>();
         int[] lettersLoaded = PlayerPrefsX.GetIntArray("Collected Letters");
-        char[] arrayOfChars = new char[lettersLoaded.Length];
-        lettersCollected.Clear();
 
         for (int i = 0; i < lettersLoaded.Length; i++)
         {
             Debug.Log("co my tu mamy?" + (char)lettersLoaded[i]);
-            arrayOfChars[i] = (char)lettersLoaded[i];
-            lettersCollected.Add(arrayOfChars[i]);
+            lettersCollected.Add((char)lettersLoaded[i]);
         }
     }
 

@@ -267,7 +267,6 @@ public class GameController : MonoBehaviour
     }
 		
 
-    int coin_Index;
     private int coinIndex;
     public void GenerateCoins_FlyMode()
     {

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,7 +9,6 @@ using UnityEngine.UI;
 public class HiddenAchievements : MonoBehaviour
 {
     public static HiddenAchievements Static;
-    [StructLayout(LayoutKind.Sequential, Size = 1)]
     private struct HiddenAchievementMessage
     {
         public HiddenAchievementMessage(string title, string description, string reward)
@@ -49,7 +47,7 @@ public class HiddenAchievements : MonoBehaviour
 
     private DateTime startPlaying;
 
-    private HiddenAchievements.HiddenAchievementsTypes achievementType;
+    private HiddenAchievementsTypes achievementType;
 
     /// <summary>
     /// Both arrays are indexed by the same position as the enum order, so index 3 is the Eggish

@@ -27,8 +27,7 @@ public class InAppSlidingMenager : MonoBehaviour {
             startMousePosition = Input.mousePosition;
             for (int i = 0; i < startingPosition.Length; i++)
             {
-                startingPosition[i] = new Vector3(items[i].transform.position.x,
-                    items[i].transform.position.y, items[i].transform.position.z);
+                startingPosition[i] = items[i].transform.position;
             }
             touchStarted = true;
         }
@@ -41,12 +40,9 @@ public class InAppSlidingMenager : MonoBehaviour {
             int index = 0;
             foreach (GameObject item in items)
             {
-                var itemPositon = item.transform.position;
-
                 item.transform.position = startingPosition[index] + new Vector3(0f, currentSlide, 0f);
                 index++;
             }
-            touchStarted = true;
         }
 
         // Releasing ends the drag; items keep their moved positions until the next press snapshots

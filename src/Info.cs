@@ -18,7 +18,7 @@ public class Info : MonoBehaviour {
 
 		firstLaunch = false;
 
-		PlayerPrefs.SetInt ("InfoLaunchCount", launchCount = launchCount + 1);
+		PlayerPrefs.SetInt ("InfoLaunchCount", launchCount + 1);
 	}
 
 	public void OnButtonClick(string command){

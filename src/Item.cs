@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Collectible item whose ItemId chooses which mission action it reports.
@@ -18,9 +17,6 @@ public class Item : MonoBehaviour
     #endregion
 
     #region Public Methods
-
-    static Dictionary<string, int> ct;
-
 
     public void onPlayerCollision()
     {

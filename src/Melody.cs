@@ -191,6 +191,6 @@ public class Melody : MonoBehaviour {
         else
             time = 100000;
 
-        return (int)(((overallTime * 100) / time));
+        return (int)(overallTime * 100 / time);
     }
 }

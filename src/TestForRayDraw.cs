@@ -18,9 +18,6 @@ public class TestForRayDraw : MonoBehaviour
 		// Casts along the local right axis like the red ray above, ignoring hits past 500 units.
 		if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.right), out hit, 500)) {
 			Debug.DrawRay (transform.position, Vector3.forward, Color.red);
-			GameObject Wall = hit.collider.gameObject;
-			string wallName = hit.collider.name;
-			string wallTag = hit.collider.tag;
 		}
 	}
 }

@@ -63,17 +63,17 @@ public class WorldCreation : MonoBehaviour {
 						randomIndex = Random.Range (0, world1_Ground.Count);
 					} while (randomIndex == lastgroundindex && world1_Ground.Count > 1);
 					lastgroundindex = randomIndex;
-					GameObject gameObject = Instantiate (world1_Ground [randomIndex]);
-					gameObject.GetComponent<groundDestroyer> ().canBeDestroyed = true;
+					GameObject world1Piece = Instantiate (world1_Ground [randomIndex]);
+					world1Piece.GetComponent<groundDestroyer> ().canBeDestroyed = true;
 					// Piece n sits at n × NewWayDistance on Z, so spawning starts 8 steps out.
-					gameObject.transform.position = new Vector3 (0, 0, NewWayDistance * newWay_Index);
+					world1Piece.transform.position = new Vector3 (0, 0, NewWayDistance * newWay_Index);
 					newWay_Index ++;
 				}
 				break;
 			case Worlds.world2:
-				GameObject gameObjecta = Instantiate (world2_Ground [Random.Range (0, world2_Ground.Length)]);
-				gameObjecta.transform.position = new Vector3 (0, 0, NewWayDistance*newWay_Index);
-				gameObjecta.GetComponent<groundDestroyer> ().canBeDestroyed = true;
+				GameObject world2Piece = Instantiate (world2_Ground [Random.Range (0, world2_Ground.Length)]);
+				world2Piece.transform.position = new Vector3 (0, 0, NewWayDistance*newWay_Index);
+				world2Piece.GetComponent<groundDestroyer> ().canBeDestroyed = true;
 				newWay_Index ++;
 				break;
 			}
