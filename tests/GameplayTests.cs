@@ -7,7 +7,7 @@ using Xunit;
 
 public class GameplayTests : Harness
 {
-    // ---- 2. Items in a run ----
+    // ---- Items in a run ----
 
     [Fact]
     public void ACollectedItemRaisesItsBalanceAndTellsTheMission()
@@ -79,7 +79,7 @@ public class GameplayTests : Harness
         return GoogleAnalyticsV4.LoggedEvents.Count(e => e == "Main menu/Animal purchased/Purchased with items/0");
     }
 
-    // ---- 3. Shurikens and breakables ----
+    // ---- Shurikens and breakables ----
 
     [Fact]
     public void SloopysShurikenIsThrownAheadCountsAndPutsOutEveryFire()
@@ -147,7 +147,7 @@ public class GameplayTests : Harness
         return Engine.SceneObjects.Count(g => g.tag == "Fire");
     }
 
-    // ---- 4. Starting bonuses ----
+    // ---- Starting bonuses ----
 
     [Fact]
     public void StartingBonusesSpendOneAndGiveTheirBonus()
@@ -232,7 +232,7 @@ public class GameplayTests : Harness
         NoErrors();
     }
 
-    // ---- 5. In-game power-ups ----
+    // ---- In-game power-ups ----
 
     [Fact]
     public void ThePowerUpsTheCharacterBroughtAreLaunchedAndNamedOneAtATime()
@@ -329,7 +329,7 @@ public class GameplayTests : Harness
         NoErrors();
     }
 
-    // ---- 16. Moving parts ----
+    // ---- Moving parts ----
 
     [Fact]
     public void PartsMoveAsThePlayerNears()

@@ -1,5 +1,5 @@
-// Jobs 9 to 15: daily and hidden achievements, characters, piano, store and coins, services
-// through the stand-ins, and the menu screens.
+// Daily and hidden achievements, characters, piano, store and coins, services through the
+// stand-ins, and the menu screens.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,7 +34,7 @@ public class MenuTests : Harness
         Assert.Equal("menu", Engine.CurrentScene);
     }
 
-    // ---- 9. Daily achievements ----
+    // ---- Daily achievements ----
 
     [Fact]
     public void DailiesAreListedWithRewardsAndEachPaysOnce()
@@ -89,7 +89,7 @@ public class MenuTests : Harness
         NoErrors();
     }
 
-    // ---- 10. Hidden achievements ----
+    // ---- Hidden achievements ----
 
     [Fact]
     public void ChoosingSloopyThenKittyShowsTheHiddenPopupAndItsRewardPaysOnce()
@@ -116,7 +116,7 @@ public class MenuTests : Harness
         NoErrors();
     }
 
-    // ---- 11. Characters ----
+    // ---- Characters ----
 
     [Fact]
     public void SelectionShowsEachBonusTextAndTheFreeCharacterStartsTheGame()
@@ -165,7 +165,7 @@ public class MenuTests : Harness
         NoErrors();
     }
 
-    // ---- 12. Piano ----
+    // ---- Piano ----
 
     [Fact]
     public void PianoMelodyScoresTheHeldKeyAndSavesAndListsTheBestScore()
@@ -237,7 +237,7 @@ public class MenuTests : Harness
         NoErrors();
     }
 
-    // ---- 13. Store and coins ----
+    // ---- Store and coins ----
 
     [Fact]
     public void CoinsAreShownAndAddedRatingPaysAndTheTierSetsTheSpawnMultiplier()
@@ -277,7 +277,7 @@ public class MenuTests : Harness
         Assert.Equal(0, Balance("currency_coin"));
     }
 
-    // ---- 14. Services through stand-ins ----
+    // ---- Services through stand-ins ----
 
     [Fact]
     public void AdsAnalyticsNotificationsAndTheFacebookSceneRunThroughTheStandIns()
@@ -325,7 +325,7 @@ public class MenuTests : Harness
         NoErrors();
     }
 
-    // ---- 15. Menu screens ----
+    // ---- Menu screens ----
 
     [Fact]
     public void FirstLaunchInfoLinksAndOkOpensSelectionThenStartsTheGame()

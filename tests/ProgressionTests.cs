@@ -1,12 +1,12 @@
-// Jobs 6 (boss battle), 7 (daily word challenge) and 8 (missions): one test through the scene
-// for each, then the rules they rest on.
+// The boss battle, the daily word challenge and the missions: one test through the scene for
+// each, then the rules they rest on.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class ProgressionTests : Harness
 {
-    // ---- 6. Boss battle ----
+    // ---- Boss battle ----
 
     [Fact]
     public void BossComesAfterAMinuteAndTappingItsCirclesKillsItForAReward()
@@ -69,7 +69,7 @@ public class ProgressionTests : Harness
         NoErrors();
     }
 
-    // ---- 7. Daily word challenge ----
+    // ---- Daily word challenge ----
 
     [Fact]
     public void DailyWordLettersComeInOrderAndTheFullWordPays()
@@ -156,7 +156,7 @@ public class ProgressionTests : Harness
         NoErrors();
     }
 
-    // ---- 8. Missions ----
+    // ---- Missions ----
 
     [Fact]
     public void MissionsScreenBuysTasksAndPaysTheLevelRewardIntoTheGame()
