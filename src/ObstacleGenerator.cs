@@ -10,8 +10,8 @@ public class ObstacleGenerator : MonoBehaviour
     public GameObject[] movingVehicle;
     public int index;
 
-    private GameObject Obscaleobj;//pojedyncza przeszkoda spawn 
-    private GameObject Obscaleobj1;//grupa przeszkod spawn
+    private GameObject spawnedObstacle;//pojedyncza przeszkoda spawn 
+    private GameObject spawnedGroup;//grupa przeszkod spawn
 
     public int FirstDistance;
 
@@ -490,30 +490,30 @@ public class ObstacleGenerator : MonoBehaviour
                 {
                     case 0:
 
-                        Obscaleobj = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
-                        Obscaleobj.transform.position = new Vector3(GameController.Static.lanePositions[Random.Range(0,3)], 0, ObstanceDistance);
+                        spawnedObstacle = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
+                        spawnedObstacle.transform.position = new Vector3(GameController.Static.lanePositions[Random.Range(0,3)], 0, ObstanceDistance);
 
                         break;
 
                     case 1:
-					Obscaleobj = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
-                        Obscaleobj.transform.position = new Vector3(GameController.Static.lanePositions[0], 0, ObstanceDistance);
+					spawnedObstacle = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
+                        spawnedObstacle.transform.position = new Vector3(GameController.Static.lanePositions[0], 0, ObstanceDistance);
 
-                        Obscaleobj = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
-                        Obscaleobj.transform.position = new Vector3(GameController.Static.lanePositions[1], 0, ObstanceDistance);
+                        spawnedObstacle = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
+                        spawnedObstacle.transform.position = new Vector3(GameController.Static.lanePositions[1], 0, ObstanceDistance);
                         break;
                     case 2:
-                        Obscaleobj = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
-                        Obscaleobj.transform.position = new Vector3(GameController.Static.lanePositions[1], 0, ObstanceDistance);
+                        spawnedObstacle = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
+                        spawnedObstacle.transform.position = new Vector3(GameController.Static.lanePositions[1], 0, ObstanceDistance);
 
-						Obscaleobj = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
-                        Obscaleobj.transform.position = new Vector3(GameController.Static.lanePositions[2], 0, ObstanceDistance);
+						spawnedObstacle = Instantiate(obstacles[Random.Range(0, obstacles.Length)]);
+                        spawnedObstacle.transform.position = new Vector3(GameController.Static.lanePositions[2], 0, ObstanceDistance);
                         break;
                 }
                 ObstanceDistance += obstacleBetweenDistance;
 
-                Obscaleobj1 = Instantiate(obstaclesGroup[Random.Range(0, obstaclesGroup.Length)]);
-                Obscaleobj1.transform.position = new Vector3(0, 0, ObstanceDistance);
+                spawnedGroup = Instantiate(obstaclesGroup[Random.Range(0, obstaclesGroup.Length)]);
+                spawnedGroup.transform.position = new Vector3(0, 0, ObstanceDistance);
                 ObstanceDistance += obstacleBetweenDistance;
             }
 
@@ -584,8 +584,8 @@ public class ObstacleGenerator : MonoBehaviour
 
     private void SpawnObject(GameObject spawnableObject, float x, float y, float z)
     {
-        Obscaleobj = Instantiate(spawnableObject);
-        Obscaleobj.transform.position = new Vector3(x, y, z);
+        spawnedObstacle = Instantiate(spawnableObject);
+        spawnedObstacle.transform.position = new Vector3(x, y, z);
 
     }
     //---------------
